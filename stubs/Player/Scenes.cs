@@ -1,0 +1,120 @@
+// Part of the console host that stands in for the Unity player: the scenes, built without scene
+// files. Each scene is known only as the scripts on its live objects; the builder makes one object
+// per script, named after it, and fills its fields with placeholders as the scene would hold them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+	/// <summary>Scene name (the LoadLevel string) to the scripts of its live objects, in order.</summary>
+	public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
+	{
+		["Title"] = new[] { "Title", "StageSaveFlag" },
+		["OP"] = new[] { "OP" },
+		["stageselect"] = new[] { "Click_Select" },
+		["Archive"] = new[] { "Click_Archive" },
+		["Hint"] = new[] { "Click_Hint" },
+		["Splash"] = new string[0],
+		["Stage_00sssio"] = new[] { "Click_Stage00SSsio" },
+		["Stage_01"] = new[] { "Click_Stage01" },
+		["Stage_01ssif"] = new[] { "Click_Stage01SSif" },
+		["Stage_01sio"] = new[] { "Click_Stage01sio" },
+		["Stage_02"] = new[] { "Click_Stage02" },
+		["Stage_02ss"] = new[] { "Click_Stage02SS" },
+		["Stage_02if"] = new[] { "Click_Stage02if" },
+		["Stage_02sio"] = new[] { "Click_Stage02sio" },
+		["Stage_03"] = new[] { "Click_Stage03" },
+		["Stage_03sssio"] = new[] { "Click_Stage03SSsio" },
+		["Stage_03if"] = new[] { "Click_Stage03if" },
+		["Stage_04"] = new[] { "Click_Stage04" },
+		["Stage_04ss"] = new[] { "Click_Stage04SS" },
+		["Stage_05"] = new[] { "Click_Stage05" },
+		["Stage_05taro"] = new[] { "Click_Stage05taro" },
+		["Stage_06"] = new[] { "Click_Stage06" },
+		["Stage_06ss"] = new[] { "Click_Stage06SS" },
+		["Stage_06sstaro"] = new[] { "Click_Stage06SStaro" },
+		["Stage_06taro"] = new[] { "Click_Stage06taro" },
+		["Stage_07"] = new[] { "Click_Stage07" },
+		["Stage_07taro"] = new[] { "Click_Stage07taro" },
+		["Stage_08"] = new[] { "Click_Stage08" },
+		["Stage_08taro"] = new[] { "Click_Stage08taro" },
+		["BAD_01"] = new[] { "Click_StageBAD1" },
+		["BAD_02"] = new[] { "Click_StageBAD2" },
+		["Stage_09"] = new[] { "Click_Stage09" },
+		["Stage_09ss"] = new[] { "Click_Stage09SS" },
+		["Stage_10"] = new[] { "Click_Stage10" },
+		["Stage_10sssio"] = new[] { "Click_Stage10SSsio" },
+		["Stage_11"] = new[] { "Click_Stage11" },
+		["Stage_11sio"] = new[] { "Click_Stage11sio" },
+		["Stage_12"] = new[] { "Click_Stage12" },
+		["Stage_12sio"] = new[] { "Click_Stage12sio" },
+		["Stage_EX"] = new[] { "Click_StageEX" },
+		["Stage_EX2"] = new[] { "Click_StageEX2" },
+		["ED_01"] = new[] { "Click_StageED1" },
+		["ED_02"] = new[] { "Click_StageED2" },
+		["ED_03"] = new[] { "Click_StageED3" },
+		["ED_04"] = new[] { "Click_StageED4" },
+		["Gacya_Title"] = new[] { "Gacya_Title", "GacyaFlag", "HouchiPoint" },
+		["Gacya_home"] = new[] { "Gacya_home1" },
+		["Gacya_gacya"] = new[] { "Gacya_gacya" },
+		["Gacya_archive"] = new[] { "Gacya_archive_new" },
+		["Gacya_game"] = new[] { "Gacya_game" },
+		["Gacya_story"] = new[] { "Gacya_story" },
+		["Gacya_story_00"] = new[] { "Gacya_story_00" },
+		["Gacya_story_01"] = new[] { "Gacya_story_01" },
+		["Gacya_story_02"] = new[] { "Gacya_story_02" },
+		["Gacya_story_03"] = new[] { "Gacya_story_03" },
+		["Gacya_story_04"] = new[] { "Gacya_story_04" },
+		["Gacya_story_05"] = new[] { "Gacya_story_05" },
+		["Gacya_story_06"] = new[] { "Gacya_story_06" },
+		["Gacya_story_07"] = new[] { "Gacya_story_07" },
+		["Gacya_story_08"] = new[] { "Gacya_story_08" },
+		["Gacya_story_09"] = new[] { "Gacya_story_09" },
+		["Gacya_story_10"] = new[] { "Gacya_story_10" },
+		["Gacya_story_11"] = new[] { "Gacya_story_11" },
+		["Gacya_story_12"] = new[] { "Gacya_story_12" },
+		["Gacya_story_13"] = new[] { "Gacya_story_13" },
+		["Gacya_story_14"] = new[] { "Gacya_story_14" },
+	};
+
+	/// <summary>The object of the scene's first script: where `press METHOD` and `touch NAME` go.</summary>
+	public static GameObject First { get; private set; }
+
+	/// <summary>The scripts that make up a scene: from the table, else a class of that name alone.</summary>
+	public static Type[] ScriptsOf(string scene)
+	{
+		if (Table.TryGetValue(scene, out string[] names)) return names.Select(ScriptType).ToArray();
+		Type alone = ScriptType(scene);
+		return alone == null ? null : new[] { alone };
+	}
+
+	static Type ScriptType(string name)
+	{
+		Type t = typeof(Title).Assembly.GetType(name);
+		return t != null && typeof(MonoBehaviour).IsAssignableFrom(t) ? t : null;
+	}
+
+	/// <summary>Builds the scene into the world (Awake and OnEnable once all its fields are filled); Start comes with the next frame.</summary>
+	public static void Build(string scene)
+	{
+		Type[] scripts = ScriptsOf(scene);
+		First = null;
+		if (scripts == null || scripts.Length == 0)
+		{
+			Engine.Report("scene " + scene + " has no scripts here: an empty scene");
+			return;
+		}
+		Engine.BeginBuild();
+		var made = new List<Component>();
+		foreach (Type t in scripts)
+		{
+			var go = new GameObject(t.Name);
+			First ??= go;
+			made.Add(go.AddComponent(t));
+		}
+		foreach (Component c in made) Engine.Fill(c, 0);
+		Engine.EndBuild();
+	}
+}
