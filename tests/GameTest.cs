@@ -60,6 +60,9 @@ public abstract class GameTest : IDisposable
 		foreach (string c in commands) host.Execute(c);
 	}
 
+	/// <summary>No script threw (Unity would have logged it and gone on).</summary>
+	protected static void NoErrors() { Assert.Empty(Engine.Errors); }
+
 	protected static GameObject Obj(string name) { return Engine.Find(name); }
 
 	protected static T Script<T>() where T : Component
