@@ -67,7 +67,7 @@ public abstract class GameTest : IDisposable
 
 	protected static T Script<T>() where T : Component
 	{
-		return Engine.Objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+		return Engine.Objects.SelectMany(o => o.components.OfType<T>()).FirstOrDefault(c => c);
 	}
 
 	protected static string Text(string label) { return Obj(label).GetComponent<UILabel>().text; }
