@@ -48,7 +48,7 @@ public static class Scenes
 		["Stage_10sssio"] = new[] { "Click_Stage10SSsio" },
 		["Stage_11"] = new[] { "Click_Stage11" },
 		["Stage_11sio"] = new[] { "Click_Stage11sio" },
-		["Stage_12"] = new[] { "Click_Stage12" },
+		["Stage_12"] = new[] { "Click_Stage12", "InBoxFlag" },
 		["Stage_12sio"] = new[] { "Click_Stage12sio" },
 		["Stage_EX"] = new[] { "Click_StageEX" },
 		["Stage_EX2"] = new[] { "Click_StageEX2" },
