@@ -237,7 +237,7 @@ public class Click_Stage01sio : MonoBehaviour {
 		stageclear.SetActive (true);
 		BGMplay (6);
 		yield return new WaitForSeconds(1.4f);
-		StageSaveFlag.stage08 = 1;
+		StageSaveFlag.stage02sio = 1;
 		Application.LoadLevel ("stageselect");
 		}
 	}
