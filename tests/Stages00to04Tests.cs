@@ -301,6 +301,7 @@ public class Stages00to04Tests : GameTest
 	public void Stage04FlowerbedRaisesTheCatSuitThatLetsMikoPass()
 	{
 		Start("Stage_04");
+		Obj("box").SetActive(false);
 		Do("press SpeakFalse");
 		for (int k = 0; k < 8; k++)
 		{
