@@ -79,6 +79,16 @@ public static class Scenes
 		["Gacya_story_14"] = new[] { "Gacya_story_14" },
 	};
 
+	/// <summary>
+	/// Prefabs the scene's first script instantiates: its field to the script the prefab carries. A prefab
+	/// stays out of the running scene; its field `aa` points at the scene's first object, and a field of
+	/// the first script's type at that script.
+	/// </summary>
+	public static readonly Dictionary<string, (string field, string script)[]> Prefabs = new Dictionary<string, (string, string)[]>
+	{
+		["Gacya_game"] = new[] { ("enemy1", "Enemy1"), ("enemy2", "Enemy2") },
+	};
+
 	/// <summary>The object of the scene's first script: where `press METHOD` and `touch NAME` go.</summary>
 	public static GameObject First { get; private set; }
 
@@ -114,6 +124,17 @@ public static class Scenes
 			First ??= go;
 			made.Add(go.AddComponent(t));
 		}
+		if (Prefabs.TryGetValue(scene, out var prefabs))
+			foreach (var (field, script) in prefabs)
+			{
+				var prefab = new GameObject(field);
+				Engine.Asset(prefab);
+				Component p = prefab.AddComponent(ScriptType(script));
+				p.GetType().GetField("aa")?.SetValue(p, First);
+				foreach (var f in p.GetType().GetFields().Where(f => f.FieldType.IsInstanceOfType(made[0]))) f.SetValue(p, made[0]);
+				Engine.Fill(p, 0);
+				made[0].GetType().GetField(field).SetValue(made[0], prefab);
+			}
 		foreach (Component c in made) Engine.Fill(c, 0);
 		Engine.EndBuild();
 	}

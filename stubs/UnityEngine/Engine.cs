@@ -423,6 +423,9 @@ namespace UnityEngine
 			return made;
 		}
 
+		/// <summary>Takes an object out of the running world, as a prefab asset is: it runs nothing until instantiated.</summary>
+		public static void Asset(GameObject go) { objects.Remove(go); }
+
 		// ---- the host's input ----
 
 		/// <summary>A left click on the object (pressed and released within the next frame).</summary>
