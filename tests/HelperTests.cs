@@ -36,12 +36,6 @@ public partial class HelperTests : GameTest
 	/// <summary>A flag array of the item panel of type PANEL on `aa`, which the stage's controller reads too.</summary>
 	static bool[] Panel(string panel, string array = "gameflag") { return (bool[])Get(Obj("aa").GetComponent(panel), array); }
 
-	/// <summary>
-	/// The host fills a controller's cache field `js` with a panel object of its own, whose Update
-	/// sets the shared marks too; in the scene that field only caches the panel on `aa`.
-	/// </summary>
-	static void OnlyThePanelOnAa() { Obj("js").SetActive(false); }
-
 	static string Clip(string audioSource) { return Obj(audioSource).GetComponent<AudioSource>().clip.name; }
 
 	// ---- H1 costume screens ----
@@ -50,7 +44,6 @@ public partial class HelperTests : GameTest
 	public void CostumeScreenOnStage01ShowsOwnedItemsAndTheWornCostume()
 	{
 		Begin("Stage_01");
-		OnlyThePanelOnAa();
 		Panel("Game_item_miko", "item")[2] = true;
 		Do("press aa.equip_1");
 		Assert.True(Active("mk_01"));
@@ -69,7 +62,6 @@ public partial class HelperTests : GameTest
 	public void EachCostumeScreenKeepsOneCostumeWorn(string scene, string panel, int slot)
 	{
 		Begin(scene);
-		if (panel == "aa") OnlyThePanelOnAa();
 		Assert.True(Active("mk_00"));
 		Do($"press {panel}.equip_{slot}");
 		Assert.True(Active("mk_0" + slot));
@@ -81,7 +73,6 @@ public partial class HelperTests : GameTest
 	public void TwinCostumeScreenKeepsOneCostumeForEachCharacter()
 	{
 		Begin("Stage_09");
-		OnlyThePanelOnAa();
 		Do("press aa.equip_11", "press aa.equip_2");
 		Assert.True(Active("mk_02"));
 		Assert.True(Active("mk_11"));

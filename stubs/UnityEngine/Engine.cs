@@ -376,7 +376,8 @@ namespace UnityEngine
 		/// <summary>
 		/// Fills a component's public and [SerializeField] fields as a scene would: a null engine object
 		/// gets a placeholder named after the field (shared by name), every array gets ArrayLength
-		/// elements, object elements filled too.
+		/// elements, object elements filled too. A field of a game script's type stays as it is: the
+		/// scripts look those up themselves.
 		/// </summary>
 		public static void Fill(Component c, int depth)
 		{
@@ -396,7 +397,7 @@ namespace UnityEngine
 								if (!(Object)arr.GetValue(i)) arr.SetValue(Make(et, f.Name + "[" + i + "]", depth), i);
 						f.SetValue(c, arr);
 					}
-					else if (typeof(Object).IsAssignableFrom(ft) && !(Object)f.GetValue(c))
+					else if (typeof(Object).IsAssignableFrom(ft) && !(Object)f.GetValue(c) && ft.Assembly == typeof(Object).Assembly)
 						f.SetValue(c, Make(ft, f.Name, depth));
 				}
 		}
