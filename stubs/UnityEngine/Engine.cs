@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's main loop, not part of Unity's API: one static world of objects
-// that the host (stubs/Player) drives frame by frame. A frame gives each behaviour Start once, then
+// that the host (stubs/Player) drives frame by frame. A frame gives each behaviour Start once (also
+// those that another's Start added, as a scene would have held them from the first), then
 // FixedUpdate (0.02 s steps) and Update, runs the coroutines and Invokes that are due, sends
 // OnTriggerStay for the host's contacts, removes what was destroyed and loads a pending level.
 // Messages are found by name on every behaviour, public or not; an IEnumerator result runs as a
@@ -80,11 +81,15 @@ namespace UnityEngine
 			FrameCount++;
 			now += FrameTime;
 			LevelLoadedLastFrame = false;
-			foreach (MonoBehaviour mb in Live())
+			for (bool starting = true; starting;)
 			{
-				if (mb.started || !Running(mb)) continue;
-				mb.started = true;
-				Call(mb, "Start");
+				starting = false;
+				foreach (MonoBehaviour mb in Live())
+				{
+					if (mb.started || !Running(mb)) continue;
+					mb.started = starting = true;
+					Call(mb, "Start");
+				}
 			}
 			while (fixedTime + FixedStep <= now + Early)
 			{
