@@ -1,0 +1,269 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Stages09to11Tests : GameTest
+{
+	static string[] Press(string method, int times) { return Enumerable.Repeat("press " + method, times).ToArray(); }
+
+	/// <summary>Builds a helper on a stage object as the scene holds it, and lets its Start run.</summary>
+	static T Helper<T>(string obj) where T : Component
+	{
+		T helper = Engine.Placeholder(obj).AddComponent<T>();
+		Engine.Frame();
+		return helper;
+	}
+
+	static string[] Trial11ToAccusation()
+	{
+		return Press("speaknext", 13).Concat(Press("speaknext2", 12)).Concat(Press("speaknext3", 8))
+			.Concat(Press("speaknext4", 11)).Concat(Press("speaknext5", 10)).ToArray();
+	}
+
+	[Fact]
+	public void Stage09TarosMerchantCostumeOpensTheBoxThenTheExitClears()
+	{
+		Start("Stage_09");
+		Do("press aa.equip_8", "click obj_box");
+		Assert.True(Obj("aa").GetComponent<Game_item_twin>().item[9]);
+		Assert.Contains("山伏装束を手に入れた", Text("speaktext"));
+		Do("touch chara_miko2", "wait 2");
+		Assert.Equal(1, StageSaveFlag.stage10);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage09BoxStaysShutWithoutTheCostumeAndIsEmptyOnceOpened()
+	{
+		Start("Stage_09");
+		Do("click obj_box");
+		Assert.Contains("がっちり閉じてて開かない", Text("speaktext"));
+		Assert.False(Obj("aa").GetComponent<Game_item_twin>().item[9]);
+		Do("press aa.equip_8", "click obj_box", "click obj_box");
+		Assert.Equal("\n　からっぽ！", Text("speaktext"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage09SecondPrayerZonePurifiesTheGhostsAndOpensTheShioRoute()
+	{
+		Start("Stage_09");
+		Helper<InBoxFlagON_twin>("prayzone").num = 2;
+		Do("touch chara_miko2 prayzone", "wait 1.1");
+		Assert.False(Active("ghostobj4"));
+		Assert.Contains("浄化された", Text("speaktext"));
+		Do("press speaknext2");
+		Assert.Equal(1, StageSaveFlag.stage00sio);
+		Do("click chara_neo");
+		Assert.Equal("ミコ…私は…私は…", Text("speaktext"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage09ShortStoryIsToldToItsEnd()
+	{
+		Start("Stage_09ss");
+		Do(Press("speaknext", 20));
+		Assert.Contains("脱出への活路を見出した二人", Text("speaktext"));
+		Do("press speaknext");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Theory]
+	[InlineData("Stage_09ss")]
+	[InlineData("Stage_10sssio")]
+	public void ShortStoryIgnoresATwoFingerTap(string scene)
+	{
+		Start(scene);
+		string opening = Text("speaktext");
+		Engine.SetTouches(2);
+		Do("press speaknext");
+		Assert.Equal(opening, Text("speaktext"));
+		Do("press speaknext");
+		Assert.NotEqual(opening, Text("speaktext"));
+	}
+
+	[Fact]
+	public void Stage09OldDetectiveCostumeOpensTheGoal()
+	{
+		Start("Click_Stage09old");
+		Do("click obj_box", "press speaknext");
+		Assert.True(Obj("aa").GetComponent<Game_item>().item[8]);
+		Assert.Contains("探偵服を手に入れた", Text("speaktext"));
+		Do("click obj_box");
+		Assert.Contains("探偵服を手に入れた", Text("speaktext"));
+		Do("touch chara_miko", "wait 2");
+		Assert.Equal(1, StageSaveFlag.stage10);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage09OldPasswordBoxTakesItsWordOnceThenIgnoresClicks()
+	{
+		Start("Click_Stage09old");
+		Helper<Passward3>("passbord03").passbord01 = Obj("passbord03");
+		Do("click PassBox3");
+		Assert.Contains("パスワード３を入力してください", Text("speaktext"));
+		Do("type ward01 ミッシング", "press passbord03.PASS");
+		Assert.True(Obj("aa").GetComponent<Game_item>().gameflag[4]);
+		Assert.False(Active("passbord03"));
+		Do("click PassBox3");
+		Assert.Contains("正解です", Text("speaktext"));
+		Assert.False(Active("passbord03"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage10JizouHintThenTheChestsNoteClearsTheStage()
+	{
+		Start("Stage_10");
+		Do("click Crossroad_jizou");
+		Assert.Contains("四つの道の先にそれぞれ台座がある", Text("speaktext"));
+		Do("click obj_box", "press speaknext");
+		Assert.True(Obj("aa").GetComponent<Game_item_twin>().item[4]);
+		Do(Press("speaknext", 6));
+		Do("wait 2");
+		Assert.Equal(1, StageSaveFlag.stage11);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage10ChestIgnoresClicksOnceTheCostumeIsTaken()
+	{
+		Start("Stage_10");
+		Do("click obj_box", "press speaknext", "press speaknext", "click obj_box");
+		Assert.Contains("まだなんか箱の中に紙切れが入ってる", Text("speaktext"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage10OldTrialNamesRunaruAndEnds()
+	{
+		Start("Click_Stage10old");
+		Do(Press("speaknext", 12));
+		Assert.Contains("最後の扉を開く鍵になっていたものは？", Text("speaktext"));
+		Do(Press("speaknext2", 10).Concat(Press("speaknext3", 9)).Concat(Press("speaknext4", 13))
+			.Concat(Press("speaknext5", 11)).ToArray());
+		Do("press select_taro", "press NO");
+		Assert.False(Active("sel_taro"));
+		Do("press select_runaru");
+		Do(Press("speak_runaru", 24));
+		Do("wait 2.8");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage10OldWrongAnswerEndsTheTrial()
+	{
+		Start("Click_Stage10old");
+		Do(Press("speaknext", 12));
+		Do(Press("gameover", 4));
+		Assert.Contains("考えがまとまわないわ", Text("speaktext"));
+		Do("press gameover", "wait 2.8");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage10ShioStoryUnlocksStage11ShioAndIsToldToItsEnd()
+	{
+		Start("Stage_10sssio");
+		Assert.Equal(1, StageSaveFlag.stage11sio);
+		Do(Press("speaknext", 7));
+		Do("wait 1.8");
+		Do(Press("speaknext", 5));
+		Do("wait 1.8");
+		Do(Press("speaknext", 8));
+		Do("wait 0.8");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11AccusingHomareClearsTheStage()
+	{
+		Start("Stage_11");
+		Do(Trial11ToAccusation());
+		Do("press select_taro", "press NO", "press select_homare");
+		Do(Press("speak_homare", 17));
+		Do("wait 2.8");
+		Assert.Equal(1, StageSaveFlag.stage12);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11WrongAnswerEndsWithoutClearing()
+	{
+		Start("Stage_11");
+		Do(Press("speaknext", 13));
+		Assert.Contains("この条件でミコ以外に除外される人は？", Text("speaktext"));
+		Do(Press("gameover", 5));
+		Do("wait 2.8");
+		Assert.Equal(0, StageSaveFlag.stage12);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11AccusingTaroEndsWithoutClearing()
+	{
+		Start("Stage_11");
+		Do(Trial11ToAccusation());
+		Do("press select_taro");
+		Do(Press("speak_taro", 6));
+		Do("wait 2.8");
+		Assert.Equal(0, StageSaveFlag.stage12);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11OldDoorGoesThenMikoReachesTheGoal()
+	{
+		Start("Click_Stage11old");
+		Do("press DOOR", "wait 5.5");
+		Assert.False(Active("door"));
+		Assert.Equal("これでよし！", Text("speaktext"));
+		Do("touch chara_taro", "wait 2");
+		Assert.Empty(Levels);
+		Do("touch chara_miko", "wait 2");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11ShioButtonOpensTheWayAndMikoRescuesShio()
+	{
+		Start("Stage_11sio");
+		Do("click obj_box", "press speaknext3");
+		Assert.True(Obj("aa").GetComponent<Game_item_twin>().item[4]);
+		Helper<sioway_OPEN>("sioway_col");
+		Do("press aa.equip_4", "press aa.equip_7", "touch chara_miko2 sioway_col", "wait 2.1");
+		Assert.Contains("二人分の聖なる力でボタンが作動した", Text("speaktext"));
+		Assert.False(Active("sioway_col"));
+		Do("click chara_neo2");
+		Assert.Equal("シオ！！", Text("speaktext"));
+		Do(Press("speaknext2", 5));
+		Do("wait 2");
+		Assert.Equal(1, StageSaveFlag.stage12sio);
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11ShioCannotBeRescuedFromTheOtherSide()
+	{
+		Start("Stage_11sio");
+		Do("press CHANGE", "click chara_neo2", "wait 2");
+		Assert.Contains("立ち上がる気力もない", Text("speaktext"));
+		Assert.Empty(Levels);
+		Assert.Equal(0, StageSaveFlag.stage12sio);
+		NoErrors();
+	}
+}
