@@ -21,8 +21,7 @@ public class Host
 		this.output.WriteLine("scene: " + scene);
 		Scenes.Build(scene);
 		Engine.Frame();
-		for (int i = 0; i < 20 && Engine.LevelLoadedLastFrame; i++) Engine.Frame();
-		Flush();
+		Settle();
 	}
 
 	public bool Quit { get { return Engine.QuitRequested; } }
@@ -72,9 +71,15 @@ public class Host
 				output.WriteLine("commands: press [OBJECT.]METHOD [INT] | click NAME | touch NAME [ON] | leave NAME [ON] | type OBJECT TEXT | wait SECONDS | quit");
 				return true;
 		}
+		Settle();
+		return !Quit;
+	}
+
+	/// <summary>After a level load, runs frames until the new scene has started; then prints what changed.</summary>
+	void Settle()
+	{
 		for (int i = 0; i < 20 && Engine.LevelLoadedLastFrame && !Quit; i++) Engine.Frame();
 		Flush();
-		return !Quit;
 	}
 
 	void Press(string target, int? value)

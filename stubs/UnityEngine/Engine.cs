@@ -415,13 +415,7 @@ namespace UnityEngine
 				if (type.IsAbstract || depth > 3) return null;
 				GameObject go = Placeholder(name);
 				Component found = go.components.FirstOrDefault(x => x && type.IsInstanceOfType(x));
-				if (found) return found;
-				Component c = (Component)Activator.CreateInstance(type, true);
-				c.gameObject = go;
-				go.components.Add(c);
-				Fill(c, depth + 1);
-				if (c is MonoBehaviour mb) Awaken(mb);
-				return c;
+				return found ? found : go.AddComponent(type, depth + 1);
 			}
 			if (type.IsAbstract) return null;
 			var made = (Object)Activator.CreateInstance(type, true);

@@ -94,12 +94,15 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		/// <summary>Adds a component; on a placeholder its own fields are filled as the scene would hold them.</summary>
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) { return AddComponent(type, placeholder ? 0 : -1); }
+
+		/// <summary>Adds a component, its fields filled from the given depth of filling (none when negative).</summary>
+		internal Component AddComponent(Type type, int fillDepth)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
-			if (placeholder) Engine.Fill(c, 0);
+			if (fillDepth >= 0) Engine.Fill(c, fillDepth);
 			if (c is MonoBehaviour mb) Engine.Awaken(mb);
 			return c;
 		}
