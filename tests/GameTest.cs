@@ -63,6 +63,11 @@ public abstract class GameTest : IDisposable
 	/// <summary>No script threw (Unity would have logged it and gone on).</summary>
 	protected static void NoErrors() { Assert.Empty(Engine.Errors); }
 
+	/// <summary>A helper script on a stage object, its fields filled as the scene holds them.</summary>
+	protected static T Helper<T>(string name) where T : Component { return Engine.Placeholder(name).AddComponent<T>(); }
+
+	protected static string[] Times(int n, string command) { return Enumerable.Repeat(command, n).ToArray(); }
+
 	protected static GameObject Obj(string name) { return Engine.Find(name); }
 
 	protected static T Script<T>() where T : Component

@@ -23,9 +23,6 @@ public partial class HelperTests : GameTest
 		return helper;
 	}
 
-	/// <summary>Puts the helper on the object ON of the running scene, its fields filled as the scene holds them.</summary>
-	static T Put<T>(string on) where T : Component { return Engine.Placeholder(on).AddComponent<T>(); }
-
 	/// <summary>The first script of the scene, when the scene is the helper's class name.</summary>
 	static Component Helper(string script) { return Obj(script).GetComponent(script); }
 
@@ -87,7 +84,7 @@ public partial class HelperTests : GameTest
 	public void RightPasswordOnStage02ifStopsTheSystem()
 	{
 		Begin("Stage_02if");
-		Put<Passward>("passbord01");
+		Helper<Passward>("passbord01");
 		Do("click PassTV");
 		Assert.True(Active("passbord01"));
 		Do("type ward01 クエスト", "press passbord01.PASS");

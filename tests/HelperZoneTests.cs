@@ -9,7 +9,7 @@ public partial class HelperTests
 	public void FlowerBedPathOnStage04BringsOutTheBox()
 	{
 		Begin("Stage_04");
-		for (int i = 0; i < 8; i++) Put<InBoxFlagON>("plate" + i).num = i;
+		for (int i = 0; i < 8; i++) Helper<InBoxFlagON>("plate" + i).num = i;
 		Obj("box").SetActive(false);
 		Do("wait 0.1", "touch chara_miko2 plate0", "leave chara_miko2 plate0");
 		Assert.True(Active("FlagBox[1]"));
@@ -23,8 +23,8 @@ public partial class HelperTests
 	public void ResetSquareOnStage04StartsThePathAgain()
 	{
 		Begin("Stage_04");
-		Put<InBoxFlagON>("plate0");
-		Put<InBoxFlagOFF>("reset");
+		Helper<InBoxFlagON>("plate0");
+		Helper<InBoxFlagOFF>("reset");
 		Do("wait 0.1", "touch chara_miko2 plate0", "touch chara_miko2 reset");
 		Assert.True(Active("FlagBox[0]"));
 		Assert.False(Active("FlagBox[1]"));
@@ -214,7 +214,7 @@ public partial class HelperTests
 	public void ChinaDressChangesMikosLookOnStage01()
 	{
 		Begin("Stage_01");
-		var skin = Put<Texchange_train>("chara_miko2");
+		var skin = Helper<Texchange_train>("chara_miko2");
 		Do("press aa.equip_1");
 		Assert.Same(skin.playerTexture2, skin.renderer.material.mainTexture);
 		Do("press aa.equip_0");

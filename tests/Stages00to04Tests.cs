@@ -1,22 +1,11 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stages00to04Tests : GameTest
 {
-	void Press(string button, int times)
-	{
-		Do(Enumerable.Repeat("press " + button, times).ToArray());
-	}
-
 	static T Js<T>() where T : Component
 	{
 		return Obj("aa").GetComponent<T>();
-	}
-
-	static T Helper<T>(string name) where T : Component
-	{
-		return Engine.Placeholder(name).AddComponent<T>();
 	}
 
 	[Fact]
@@ -24,7 +13,7 @@ public class Stages00to04Tests : GameTest
 	{
 		Start("Stage_00sssio");
 		Assert.Equal(1, StageSaveFlag.stage01sio);
-		Press("speaknext", 9);
+		Do(Times(9, "press speaknext"));
 		Assert.StartsWith("　異変の地へと迷い込んでいたシオ", Text("speaktext"));
 		Do("press speaknext");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -68,13 +57,13 @@ public class Stages00to04Tests : GameTest
 	{
 		Start("Stage_01ssif");
 		Assert.Equal(1, StageSaveFlag.stage02if);
-		Press("speaknext", 8);
+		Do(Times(8, "press speaknext"));
 		Assert.Contains("まぁここにいても仕方ないっす", Text("speaktext"));
 		Do("press COMEON", "wait 1");
 		Assert.Contains("なんか開けた場所にでたっす", Text("speaktext"));
 		Do("wait 1");
 		Assert.True(Active("set2") && Active("flame04") && Active("cicon"));
-		Press("speaknext2", 5);
+		Do(Times(5, "press speaknext2"));
 		Assert.Contains("招かれざる客が廃村へと迷い込み", Text("speaktext"));
 		Do("press speaknext2");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -94,7 +83,7 @@ public class Stages00to04Tests : GameTest
 		Assert.True(Active("box"));
 		Do("click obj_box");
 		Assert.Equal("なんだこりゃ？", Text("speaktext"));
-		Press("speaknext", 5);
+		Do(Times(5, "press speaknext"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage02sio);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -124,7 +113,7 @@ public class Stages00to04Tests : GameTest
 		Assert.Contains("拾った鍵を使って扉を開けた", Text("speaktext"));
 		Do("press SpeakFalse", "click chara_runaru");
 		Assert.Equal("誰！？", Text("speaktext"));
-		Press("speaknext", 3);
+		Do(Times(3, "press speaknext"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage03);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -169,7 +158,7 @@ public class Stages00to04Tests : GameTest
 	public void RunaruMeetingTellsItsStory()
 	{
 		Start("Stage_02ss");
-		Press("speaknext", 14);
+		Do(Times(14, "press speaknext"));
 		Assert.Contains("異変の地で部の先輩を仲間に", Text("speaktext"));
 		Do("press speaknext");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -188,7 +177,7 @@ public class Stages00to04Tests : GameTest
 		Assert.False(Active("passbord01"));
 		Do("press SpeakFalse", "click chara_miko2");
 		Assert.Equal("ミコっち！", Text("speaktext").Split('\n')[0]);
-		Press("speaknext", 5);
+		Do(Times(5, "press speaknext"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage03if);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -258,11 +247,11 @@ public class Stages00to04Tests : GameTest
 	{
 		Start("Stage_03sssio");
 		Assert.Equal(1, StageSaveFlag.stage10sio);
-		Press("speaknext", 6);
+		Do(Times(6, "press speaknext"));
 		Do("wait 2");
 		Assert.True(Active("miko"));
 		Assert.Contains("無事にここの謎を解いて", Text("speaktext"));
-		Press("speaknext", 13);
+		Do(Times(13, "press speaknext"));
 		Do("wait 2");
 		Assert.False(Active("miko"));
 		Assert.Contains("……う…ミコ…", Text("speaktext"));
@@ -281,7 +270,7 @@ public class Stages00to04Tests : GameTest
 		Assert.True(Js<Game_item_twin>().gameflag[1]);
 		Do("press SpeakFalse", "click chara_neo");
 		Assert.Equal("おっすおっす", Text("speaktext"));
-		Press("speaknext2", 5);
+		Do(Times(5, "press speaknext2"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stageEDif);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -337,7 +326,7 @@ public class Stages00to04Tests : GameTest
 	public void PartySplitTellsItsStory()
 	{
 		Start("Stage_04ss");
-		Press("speaknext", 19);
+		Do(Times(19, "press speaknext"));
 		Assert.Contains("ひょんな揉め事がきっかけで", Text("speaktext"));
 		Do("press speaknext");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -352,7 +341,7 @@ public class Stages00to04Tests : GameTest
 		Helper<Open_02>("Open_02");
 		Do("press SpeakFalse", "press CHANGE", "click chara_runaru");
 		Assert.Equal("おっすー！", Text("speaktext"));
-		Press("speaknext", 7);
+		Do(Times(7, "press speaknext"));
 		Assert.True(Js<Game_item>().gameflag[1]);
 		Assert.True(Active("carpet"));
 		Do("press SpeakFalse", "touch chara_miko Open_01", "touch chara_minami Open_02", "wait 0.1");

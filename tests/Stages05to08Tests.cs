@@ -1,11 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stages05to08Tests : GameTest
 {
-	static string[] Times(int n, string command) { return Enumerable.Repeat(command, n).ToArray(); }
-
 	static Game_item_miko Costumes() { return Obj("aa").GetComponent<Game_item_miko>(); }
 
 	/// <summary>The costume action's collider, named as the stage's helpers know it and off until the action, as the scene holds it.</summary>
@@ -15,8 +12,6 @@ public class Stages05to08Tests : GameTest
 		col.SetActive(false);
 		return slots[slot] = col;
 	}
-
-	static T Helper<T>(string name) where T : Component { return Engine.Placeholder(name).AddComponent<T>(); }
 
 	/// <summary>The player stands at a helper and does the costume action there.</summary>
 	void ActAt(string col, string helper)

@@ -4,20 +4,18 @@ using Xunit;
 
 public class Stages09to11Tests : GameTest
 {
-	static string[] Press(string method, int times) { return Enumerable.Repeat("press " + method, times).ToArray(); }
-
 	/// <summary>Builds a helper on a stage object as the scene holds it, and lets its Start run.</summary>
-	static T Helper<T>(string obj) where T : Component
+	static new T Helper<T>(string obj) where T : Component
 	{
-		T helper = Engine.Placeholder(obj).AddComponent<T>();
+		T helper = GameTest.Helper<T>(obj);
 		Engine.Frame();
 		return helper;
 	}
 
 	static string[] Trial11ToAccusation()
 	{
-		return Press("speaknext", 13).Concat(Press("speaknext2", 12)).Concat(Press("speaknext3", 8))
-			.Concat(Press("speaknext4", 11)).Concat(Press("speaknext5", 10)).ToArray();
+		return Times(13, "press speaknext").Concat(Times(12, "press speaknext2")).Concat(Times(8, "press speaknext3"))
+			.Concat(Times(11, "press speaknext4")).Concat(Times(10, "press speaknext5")).ToArray();
 	}
 
 	[Fact]
@@ -64,7 +62,7 @@ public class Stages09to11Tests : GameTest
 	public void Stage09ShortStoryIsToldToItsEnd()
 	{
 		Start("Stage_09ss");
-		Do(Press("speaknext", 20));
+		Do(Times(20, "press speaknext"));
 		Assert.Contains("脱出への活路を見出した二人", Text("speaktext"));
 		Do("press speaknext");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -124,7 +122,7 @@ public class Stages09to11Tests : GameTest
 		Assert.Contains("四つの道の先にそれぞれ台座がある", Text("speaktext"));
 		Do("click obj_box", "press speaknext");
 		Assert.True(Obj("aa").GetComponent<Game_item_twin>().item[4]);
-		Do(Press("speaknext", 6));
+		Do(Times(6, "press speaknext"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage11);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -144,14 +142,14 @@ public class Stages09to11Tests : GameTest
 	public void Stage10OldTrialNamesRunaruAndEnds()
 	{
 		Start("Click_Stage10old");
-		Do(Press("speaknext", 12));
+		Do(Times(12, "press speaknext"));
 		Assert.Contains("最後の扉を開く鍵になっていたものは？", Text("speaktext"));
-		Do(Press("speaknext2", 10).Concat(Press("speaknext3", 9)).Concat(Press("speaknext4", 13))
-			.Concat(Press("speaknext5", 11)).ToArray());
+		Do(Times(10, "press speaknext2").Concat(Times(9, "press speaknext3")).Concat(Times(13, "press speaknext4"))
+			.Concat(Times(11, "press speaknext5")).ToArray());
 		Do("press select_taro", "press NO");
 		Assert.False(Active("sel_taro"));
 		Do("press select_runaru");
-		Do(Press("speak_runaru", 24));
+		Do(Times(24, "press speak_runaru"));
 		Do("wait 2.8");
 		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
@@ -161,8 +159,8 @@ public class Stages09to11Tests : GameTest
 	public void Stage10OldWrongAnswerEndsTheTrial()
 	{
 		Start("Click_Stage10old");
-		Do(Press("speaknext", 12));
-		Do(Press("gameover", 4));
+		Do(Times(12, "press speaknext"));
+		Do(Times(4, "press gameover"));
 		Assert.Contains("考えがまとまわないわ", Text("speaktext"));
 		Do("press gameover", "wait 2.8");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -174,11 +172,11 @@ public class Stages09to11Tests : GameTest
 	{
 		Start("Stage_10sssio");
 		Assert.Equal(1, StageSaveFlag.stage11sio);
-		Do(Press("speaknext", 7));
+		Do(Times(7, "press speaknext"));
 		Do("wait 1.8");
-		Do(Press("speaknext", 5));
+		Do(Times(5, "press speaknext"));
 		Do("wait 1.8");
-		Do(Press("speaknext", 8));
+		Do(Times(8, "press speaknext"));
 		Do("wait 0.8");
 		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
@@ -190,7 +188,7 @@ public class Stages09to11Tests : GameTest
 		Start("Stage_11");
 		Do(Trial11ToAccusation());
 		Do("press select_taro", "press NO", "press select_homare");
-		Do(Press("speak_homare", 17));
+		Do(Times(17, "press speak_homare"));
 		Do("wait 2.8");
 		Assert.Equal(1, StageSaveFlag.stage12);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -201,9 +199,9 @@ public class Stages09to11Tests : GameTest
 	public void Stage11WrongAnswerEndsWithoutClearing()
 	{
 		Start("Stage_11");
-		Do(Press("speaknext", 13));
+		Do(Times(13, "press speaknext"));
 		Assert.Contains("この条件でミコ以外に除外される人は？", Text("speaktext"));
-		Do(Press("gameover", 5));
+		Do(Times(5, "press gameover"));
 		Do("wait 2.8");
 		Assert.Equal(0, StageSaveFlag.stage12);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -216,7 +214,7 @@ public class Stages09to11Tests : GameTest
 		Start("Stage_11");
 		Do(Trial11ToAccusation());
 		Do("press select_taro");
-		Do(Press("speak_taro", 6));
+		Do(Times(6, "press speak_taro"));
 		Do("wait 2.8");
 		Assert.Equal(0, StageSaveFlag.stage12);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -249,7 +247,7 @@ public class Stages09to11Tests : GameTest
 		Assert.False(Active("sioway_col"));
 		Do("click chara_neo2");
 		Assert.Equal("シオ！！", Text("speaktext"));
-		Do(Press("speaknext2", 5));
+		Do(Times(5, "press speaknext2"));
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage12sio);
 		Assert.Equal(new[] { "stageselect" }, Levels);

@@ -1,18 +1,13 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stages12ExEdTests : GameTest
 {
-	static string[] Times(int count, string command) { return Enumerable.Repeat(command, count).ToArray(); }
-
 	/// <summary>Objects that the scene holds hidden until the stage shows them (placeholders start active).</summary>
 	static void Hidden(params string[] names)
 	{
 		foreach (string name in names) Obj(name).SetActive(false);
 	}
-
-	static T Helper<T>(string name) where T : Component { return Engine.Placeholder(name).AddComponent<T>(); }
 
 	static readonly string[] HiddenMembers = { "chara_taro2", "chara_runaru", "chara_kaicyo", "chara_homare", "chara_bucyo", "chara_neo", "chara_miwa", "chara_minami" };
 
