@@ -161,7 +161,7 @@ public class Stages09to11Tests : GameTest
 		Start("Click_Stage10old");
 		Do(Times(12, "press speaknext"));
 		Do(Times(4, "press gameover"));
-		Assert.Contains("考えがまとまわないわ", Text("speaktext"));
+		Assert.Contains("考えがまとまらないわ", Text("speaktext"));
 		Do("press gameover", "wait 2.8");
 		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
@@ -193,6 +193,14 @@ public class Stages09to11Tests : GameTest
 		Assert.Equal(1, StageSaveFlag.stage12);
 		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
+	}
+
+	[Fact]
+	public void Stage11MikosAnswerIsLabelledWithHerName()
+	{
+		Start("Stage_11");
+		Do(Times(13, "press speaknext").Concat(Times(6, "press speaknext2")).ToArray());
+		Assert.StartsWith("[ffff00]ミコ\n[ffffff]「えっとそうね確か", Text("speaktext"));
 	}
 
 	[Fact]

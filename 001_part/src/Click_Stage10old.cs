@@ -1364,7 +1364,7 @@ public class Click_Stage10old : MonoBehaviour
 			charapic.SetActive(false);
 			charapic_face.SetActive(false);
 			miko.animation.CrossFade("chara_miko@down01", 0.3f);
-			speaktext.text = "[ffff00]ミコ\n[ffffff]「くやしー！\n　考えがまとまわないわ！\n　んもー…」";
+			speaktext.text = "[ffff00]ミコ\n[ffffff]「くやしー！\n　考えがまとまらないわ！\n　んもー…」";
 		}
 
 		// Same fade, banner and delay sequence as the suspect endings: 0.8 s fade, then 2 s on

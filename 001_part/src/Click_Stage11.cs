@@ -376,7 +376,7 @@ public class Click_Stage11 : MonoBehaviour
             charapic_face.SetActive(false);
             miwa.animation.CrossFade("chara_taromaru@sit", 0.3f);
             miko.animation.CrossFade("chara_miko@think", 0.3f);
-            speaktext.text = "[ffff00]ミワさん\n[ffffff]「えっとそうね確か\n　偽者は一人で途中で誰かと入れ替わった\n　…ということらしいわ」";
+            speaktext.text = "[ffff00]ミコ\n[ffffff]「えっとそうね確か\n　偽者は一人で途中で誰かと入れ替わった\n　…ということらしいわ」";
         }
 
         else
