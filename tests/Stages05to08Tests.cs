@@ -107,9 +107,7 @@ public class Stages05to08Tests : GameTest
 	public void Stage06ScreensBoxAndGunshotWakeNeo()
 	{
 		Start("Stage_06");
-		ActionCollider(Script<Click_Stage06>().action_col, 3, "combat_col");
-		Helper<WoodMan_clear>("WoodMan_clear");
-		Obj("box").SetActive(false);
+		Assert.False(Active("box"));
 		Do("press SpeakFalse", "press aa.equip_1", "click gamehouse_Game01", "click gamehouse_Game02",
 			"press aa.equip_2", "click gamehouse_TV");
 		Assert.True(Active("box"));

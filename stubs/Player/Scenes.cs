@@ -3,7 +3,9 @@
 // per script, named after it, and fills its fields with placeholders as the scene would hold them.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes
@@ -89,6 +91,78 @@ public static class Scenes
 		["Gacya_game"] = new[] { ("enemy1", "Enemy1"), ("enemy2", "Enemy2") },
 	};
 
+	/// <summary>
+	/// What a scene holds besides its scripts' own objects, as its scene file would: per scene (or a script
+	/// started by its class name), objects with a script and the inspector values that join them, and the
+	/// objects that start hidden. A value for a field of an engine-object type names the object; a field
+	/// may name an array element (`action_col[3]`). The scripts' other fields are filled as usual.
+	/// </summary>
+	public static readonly Dictionary<string, Part[]> Layout = new Dictionary<string, Part[]>
+	{
+		// ---- stages 00 to 04 ----
+
+		// ---- stages 05 to 08 and the bad endings ----
+
+		["Stage_06"] = Parts(
+			Costumes("Click_Stage06", null, "china_col", "cat_col", "combat_col", "sister_col"),
+			Walker("UIcamera2", "puniCon", "Click_Stage06", "chara_miko2"),
+			new Part("WoodMan_clear", "WoodMan_clear"),
+			Hidden("box")),
+
+		// ---- stages 09 to 11 ----
+
+		// ---- stage 12, the extra stages and the endings ----
+
+		// ---- helpers started by their class name ----
+
+	};
+
+	/// <summary>An object of a scene: its script (on it already, or added) and the values of that script's fields.</summary>
+	public sealed record Part(string Object, string Script, params (string field, object value)[] Values)
+	{
+		public bool Hidden { get; init; }
+	}
+
+	/// <summary>An object that the scene holds hidden until the code shows it.</summary>
+	static Part Hidden(string name) { return new Part(name, null) { Hidden = true }; }
+
+	static Part[] Parts(params object[] parts)
+	{
+		return parts.SelectMany(p => p as Part[] ?? new[] { (Part)p }).ToArray();
+	}
+
+	/// <summary>
+	/// A controller's costume-action colliders, `action_col[slot]`, each named as the helpers that it
+	/// reaches test it (null: no helper tests it), all hidden until ACTION shows them.
+	/// </summary>
+	static Part[] Costumes(string controller, params string[] colliders)
+	{
+		var values = new List<(string, object)>();
+		var parts = new List<Part>();
+		for (int slot = 0; slot < colliders.Length; slot++)
+		{
+			string name = colliders[slot] ?? "action_col[" + slot + "]";
+			values.Add(("action_col[" + slot + "]", name));
+			parts.Add(Hidden(name));
+		}
+		parts.Insert(0, new Part(controller, controller, values.ToArray()));
+		return parts.ToArray();
+	}
+
+	/// <summary>
+	/// The stage's playable character (the controller's `mainchara`, named as the helpers test it), walked by
+	/// the joystick script on its object and followed by the camera.
+	/// </summary>
+	static Part[] Walker(string joystick, string script, string controller, string character)
+	{
+		return new[]
+		{
+			new Part(controller, controller, ("mainchara", character)),
+			new Part(joystick, script, ("mainChar", character)),
+			new Part("CharaCamera", "CharaCamera", ("chaPnt", character)),
+		};
+	}
+
 	/// <summary>The object of the scene's first script: where `press METHOD` and `touch NAME` go.</summary>
 	public static GameObject First { get; private set; }
 
@@ -120,9 +194,9 @@ public static class Scenes
 		var made = new List<Component>();
 		foreach (Type t in scripts)
 		{
-			var go = new GameObject(t.Name);
+			var go = new GameObject(t.Name) { placeholder = !Table.ContainsKey(scene) };
 			First ??= go;
-			made.Add(go.AddComponent(t));
+			made.Add(go.AddComponent(t, -1));
 		}
 		if (Prefabs.TryGetValue(scene, out var prefabs))
 			foreach (var (field, script) in prefabs)
@@ -135,7 +209,51 @@ public static class Scenes
 				Engine.Fill(p, 0);
 				made[0].GetType().GetField(field).SetValue(made[0], prefab);
 			}
+		if (Layout.TryGetValue(scene, out Part[] parts))
+			foreach (Part part in parts) Place(part, made);
 		foreach (Component c in made) Engine.Fill(c, 0);
 		Engine.EndBuild();
+	}
+
+	static void Place(Part part, List<Component> made)
+	{
+		GameObject go = Engine.Placeholder(part.Object);
+		if (part.Hidden) go.SetActive(false);
+		if (part.Script == null) return;
+		Type type = ScriptType(part.Script);
+		Component c = made.FirstOrDefault(x => x.gameObject == go && x.GetType() == type);
+		if (!c)
+		{
+			c = go.AddComponent(type, -1);
+			made.Add(c);
+		}
+		foreach (var (field, value) in part.Values) Set(c, field, value);
+	}
+
+	/// <summary>Sets a field (or an element, `name[i]`) to a value; a name given for an engine object is that object.</summary>
+	static void Set(Component c, string field, object value)
+	{
+		int bracket = field.IndexOf('[');
+		string name = bracket < 0 ? field : field.Substring(0, bracket);
+		FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		Type type = bracket < 0 ? f.FieldType : f.FieldType.GetElementType();
+		object v = value is string named && typeof(UnityEngine.Object).IsAssignableFrom(type) ? Named(named, type)
+			: Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+		if (bracket < 0) { f.SetValue(c, v); return; }
+		int index = int.Parse(field.Substring(bracket + 1).TrimEnd(']'), CultureInfo.InvariantCulture);
+		var arr = (Array)f.GetValue(c);
+		if (arr == null || arr.Length <= index)
+		{
+			Array grown = Array.CreateInstance(type, Math.Max(Engine.ArrayLength, index + 1));
+			if (arr != null) Array.Copy(arr, grown, arr.Length);
+			f.SetValue(c, arr = grown);
+		}
+		arr.SetValue(v, index);
+	}
+
+	static object Named(string name, Type type)
+	{
+		GameObject go = Engine.Placeholder(name);
+		return type == typeof(GameObject) || type == typeof(UnityEngine.Object) ? go : go.GetComponent(type);
 	}
 }

@@ -96,8 +96,8 @@ namespace UnityEngine
 		/// <summary>Adds a component; on a placeholder its own fields are filled as the scene would hold them.</summary>
 		public Component AddComponent(Type type) { return AddComponent(type, placeholder ? 0 : -1); }
 
-		/// <summary>Adds a component, its fields filled from the given depth of filling (none when negative).</summary>
-		internal Component AddComponent(Type type, int fillDepth)
+		/// <summary>Adds a component, its fields filled from the given depth of filling (none when negative; the host fills them later).</summary>
+		public Component AddComponent(Type type, int fillDepth)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
