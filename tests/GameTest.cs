@@ -16,6 +16,8 @@ public abstract class GameTest : IDisposable
 	static Dictionary<FieldInfo, object> initial;
 	readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
 	protected Host host;
+	/// <summary>What the host printed, as a player sees it.</summary>
+	protected StringWriter Seen;
 
 	protected GameTest()
 	{
@@ -45,7 +47,7 @@ public abstract class GameTest : IDisposable
 	static object Copy(object v) { return v is Array a ? a.Clone() : v; }
 
 	/// <summary>Starts the host at a scene, in a fresh world; game statics stay as the test left them.</summary>
-	protected Host Start(string scene, int? seed = 1) { return host = new Host(scene, null, seed); }
+	protected Host Start(string scene, int? seed = 1) { return host = new Host(scene, Seen = new StringWriter(), seed); }
 
 	/// <summary>Quits the host (PlayerPrefs written), then starts it again with fresh statics, as a new launch.</summary>
 	protected Host Restart(string scene, int? seed = 1)

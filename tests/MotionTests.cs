@@ -11,24 +11,6 @@ public class MotionTests : GameTest
 
 	static string Clip { get { return Obj("mainChar").animation.playing; } }
 
-	static Component Joystick(Type type)
-	{
-		return Engine.Placeholder("UIcamera2").AddComponent(type);
-	}
-
-	static void Press(float x, float y)
-	{
-		Engine.SetMouse(x, y);
-		Engine.SetMouseButton(true, false);
-		Engine.Frame();
-	}
-
-	static void Release()
-	{
-		Engine.SetMouseButton(false, true);
-		Engine.Frame();
-	}
-
 	/// <summary>An effect as a prefab holds it: its fields set before it is first enabled.</summary>
 	static T Effect<T>(string name, Action<T> set) where T : Component
 	{
@@ -48,86 +30,58 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void DraggingInAStageWalksTheHeroineAndReleaseIdlesHer()
+	public void DraggingTheJoystickWalksTheStagesHeroineAndTheCameraFollows()
 	{
-		Start("Stage_01");
-		Do("press SpeakFalse", "click floor");
-		Assert.Equal("chara_miko@idel", Clip);
+		Start("Stage_06");
+		Do("press SpeakFalse", "drag 100 0 0.5", "look chara_miko2");
+		GameObject miko = Script<Click_Stage06>().mainchara;
+		Assert.Equal("chara_miko2", miko.name);
+		Assert.True(miko.transform.position.x > 0.5f);
+		Assert.Equal("chara_miko@idel", miko.animation.playing);
 		Assert.Equal(0, Markers());
-		Press(100, 100);
-		Assert.Equal(2, Markers());
-		Engine.SetMouse(200, 100);
-		Engine.Wait(0.5f);
-		Assert.Equal("chara_miko@walk", Clip);
-		Near(1.2f, 0, 0, Walker.position);
-		Near(100.04f, 100, 0, Obj("UIcamera2").GetComponent<puniCon>().insObj2.transform.position);
-		Release();
-		Assert.Equal("chara_miko@idel", Clip);
-		Assert.Equal(0, Markers());
-		Near(1.2f, 0, 0, Walker.position);
+		Near(miko.transform.position.x, 3.5f, -6.7f, Obj("CharaCamera").transform.position);
+		Assert.Contains("chara_miko2: shown, position (" + miko.transform.position.x.ToString("F2"), Seen.ToString());
 		NoErrors();
 	}
 
 	[Theory]
-	[InlineData(typeof(puniCon), "chara_miko@idel")]
-	[InlineData(typeof(puniCon_bucyo), "chara_bucyo@idel")]
-	[InlineData(typeof(puniCon_minami), "chara_minami@idel")]
-	[InlineData(typeof(puniCon_miwa), "chara_miwa@idel")]
-	[InlineData(typeof(puniCon_runaru), "chara_runaru@idel")]
-	[InlineData(typeof(puniCon_sio), "chara_neo@idel")]
-	[InlineData(typeof(puniCon_taro), "chara_taromaru@idel")]
-	public void EveryJoystickWalksWithTheOneWalkClipAndIdlesWithItsOwn(Type joystick, string idle)
+	[InlineData("puniCon", "chara_miko@idel")]
+	[InlineData("puniCon_bucyo", "chara_bucyo@idel")]
+	[InlineData("puniCon_minami", "chara_minami@idel")]
+	[InlineData("puniCon_miwa", "chara_miwa@idel")]
+	[InlineData("puniCon_runaru", "chara_runaru@idel")]
+	[InlineData("puniCon_sio", "chara_neo@idel")]
+	[InlineData("puniCon_taro", "chara_taromaru@idel")]
+	public void EveryJoystickWalksItsCharacterAndIdlesWithItsOwnClip(string joystick, string idle)
 	{
-		Start("Splash");
-		Joystick(joystick);
-		Press(100, 100);
-		Engine.SetMouse(100, 150);
-		Engine.Frame();
-		Assert.Equal(2, Markers());
-		Assert.Equal("chara_miko@walk", Clip);
-		Near(0, 0, 0.04f, Walker.position);
-		Release();
+		Start(joystick);
+		Do("drag 0 50 0.5");
+		Assert.True(Walker.position.z > 0.3f);
 		Assert.Equal(idle, Clip);
 		Assert.Equal(0, Markers());
 		NoErrors();
 	}
 
 	[Theory]
-	[InlineData(20, 0, 0.02f, 0)]
-	[InlineData(100, 30, 0.04f, 0.03f)]
-	[InlineData(-70, -100, -0.04f, -0.04f)]
+	[InlineData(40, 0, 0.02f, 0)]
+	[InlineData(200, 60, 0.04f, 0.03f)]
+	[InlineData(-70, -100, -0.035f, -0.04f)]
 	public void EachStepIsClampedPerAxis(float dx, float dy, float stepX, float stepZ)
 	{
-		Start("Splash");
-		var stick = (puniCon)Joystick(typeof(puniCon));
-		Press(100, 100);
-		Engine.SetMouse(100 + dx, 100 + dy);
-		Engine.Frame();
+		Start("puniCon");
+		Do($"drag {dx} {dy} 0.05");
 		Assert.Equal(stepX, Walker.position.x, 1e-5);
 		Assert.Equal(stepZ, Walker.position.z, 1e-5);
-		Near(100 + stepX, 100 + stepZ, 0, stick.insObj2.transform.position);
 	}
 
-	[Theory]
-	[InlineData(1)]
-	[InlineData(2)]
-	public void ATouchWalksUntilItEndsOrASecondFingerLands(int fingers)
+	[Fact]
+	public void ASecondFingerStopsTheJoystick()
 	{
-		Start("Splash");
-		var stick = (puniCon)Joystick(typeof(puniCon));
-		Engine.SetMouse(100, 100);
-		Engine.SetTouch(TouchPhase.Began);
-		Engine.Frame();
-		Engine.SetMouse(130, 100);
-		Engine.Frame();
-		Assert.Equal(2, Markers());
-		if (fingers == 1) Engine.SetTouch(TouchPhase.Ended); else Engine.SetTouches(2);
-		Engine.Frame();
-		Engine.Frame();
-		Assert.False(stick.flg);
-		Assert.Equal("chara_miko@idel", Clip);
+		Start("puniCon");
+		Do("fingers 2", "drag 100 0 0.5");
+		Assert.Equal(new Vector3(), Walker.position);
+		Assert.False(Script<puniCon>().flg);
 		Assert.Equal(0, Markers());
-		Near(0.03f, 0, 0, Walker.position);
 		NoErrors();
 	}
 

@@ -43,6 +43,18 @@ public abstract class MenuTest : GameTest
 public class TitleSelectTests : MenuTest
 {
 	[Fact]
+	public void ClearingStage01ShowsTheNextIconAndTheGalleryShowsItsEntry()
+	{
+		Start("Title");
+		Do("press GAMESTART", "press Stage_01", "press Select_OK", "click obj_box", "touch chara_miko2", "wait 2");
+		Assert.Contains("stageicon_02 shown", Seen.ToString());
+		Assert.DoesNotContain("stageicon_03 shown", Seen.ToString());
+		Do("press Archive", "press Archive01");
+		Assert.Contains("arc01 shown", Seen.ToString());
+		NoErrors();
+	}
+
+	[Fact]
 	public void ProgressSavedByStageSelectComesBackAfterARestart()
 	{
 		FieldInfo[] flags = typeof(StageSaveFlag).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.Name != "soundONOFF").ToArray();

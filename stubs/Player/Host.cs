@@ -11,6 +11,8 @@ using UnityEngine;
 public class Host
 {
 	readonly TextWriter output;
+	/// <summary>The fingers of the next press, click or drag (set by `fingers N`).</summary>
+	int fingers = 1;
 
 	/// <summary>Starts a fresh world with the scene and runs its first frame.</summary>
 	public Host(string scene, TextWriter output = null, int? seed = null)
@@ -35,40 +37,58 @@ public class Host
 		string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return !Quit;
 		string verb = words[0], arg = words.Length > 1 ? words[1] : null;
+		string rest = string.Join(" ", words.Skip(1));
+		int n = fingers;
+		if (verb == "press" || verb == "click" || verb == "drag") fingers = 1;
+		if (n > 1 && (verb == "press" || verb == "click")) Engine.SetTouches(n);
 		switch (verb)
 		{
 			case "press" when arg != null:
 				Press(arg, words.Length > 2 ? int.Parse(words[2], CultureInfo.InvariantCulture) : (int?)null);
 				break;
 			case "click" when arg != null:
-				GameObject target = Engine.Find(arg);
+				GameObject target = Engine.Find(rest);
 				if (!target)
 				{
-					target = Engine.Placeholder(arg);
+					target = Engine.Placeholder(rest);
 					target.AddComponent<Collider>();
 				}
 				Engine.Click(target);
 				break;
 			case "touch" when arg != null:
-				Engine.BeginContact(Engine.Placeholder(arg), On(words));
+				Engine.BeginContact(Contact(words, out GameObject on), on);
 				Engine.Frame();
 				break;
 			case "leave" when arg != null:
-				Engine.EndContact(Engine.Placeholder(arg), On(words));
+				Engine.EndContact(Contact(words, out on), on);
 				Engine.Frame();
 				break;
 			case "type" when arg != null:
-				Engine.Placeholder(arg).GetComponent<UIInput>().value = string.Join(" ", words.Skip(2));
+				string typed = line.TrimStart().Substring(4).TrimStart();
+				typed = typed.Length > arg.Length ? typed.Substring(arg.Length + 1) : "";
+				Engine.Placeholder(arg).GetComponent<UIInput>().value = typed;
 				Engine.Frame();
 				break;
 			case "wait" when arg != null:
 				Engine.Wait(float.Parse(arg, CultureInfo.InvariantCulture));
 				break;
+			case "look" when arg != null:
+				GameObject seen = Engine.Find(rest);
+				output.WriteLine(seen ? Engine.Look(seen) : "no object " + rest);
+				break;
+			case "drag" when words.Length > 2:
+				float seconds = words.Length > 3 ? float.Parse(words[3], CultureInfo.InvariantCulture) : 0.5f;
+				Engine.Drag(float.Parse(arg, CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), seconds, n);
+				break;
+			case "fingers" when arg != null:
+				fingers = int.Parse(arg, CultureInfo.InvariantCulture);
+				break;
 			case "quit":
 				Application.Quit();
 				break;
 			default:
-				output.WriteLine("commands: press [OBJECT.]METHOD [INT] | click NAME | touch NAME [ON] | leave NAME [ON] | type OBJECT TEXT | wait SECONDS | quit");
+				output.WriteLine("commands: press [OBJECT.]METHOD [INT] | click NAME | touch NAME [ON] | leave NAME [ON] | type OBJECT TEXT"
+					+ " | wait SECONDS | look NAME | drag DX DY [SECONDS] | fingers N | quit");
 				return true;
 		}
 		Settle();
@@ -93,9 +113,23 @@ public class Host
 		Engine.Frame();
 	}
 
-	static GameObject On(string[] words)
+	/// <summary>
+	/// The object that touches or leaves, and the one it touches (`ON`, else the scene's first script's):
+	/// names may hold spaces, so the longest run of words that names an object is taken.
+	/// </summary>
+	static GameObject Contact(string[] words, out GameObject on)
 	{
-		return words.Length > 2 ? Engine.Placeholder(words[2]) : Scenes.First;
+		for (int k = words.Length; k > 1; k--)
+		{
+			string name = string.Join(" ", words.Skip(1).Take(k - 1)), other = string.Join(" ", words.Skip(k));
+			if (Engine.Find(name) && (other == "" || Engine.Find(other)))
+			{
+				on = other == "" ? Scenes.First : Engine.Find(other);
+				return Engine.Find(name);
+			}
+		}
+		on = words.Length > 2 ? Engine.Placeholder(string.Join(" ", words.Skip(2))) : Scenes.First;
+		return Engine.Placeholder(words[1]);
 	}
 
 	void Flush()

@@ -119,7 +119,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape = 27, Home = 278, Menu = 319 }
 
-	public enum TouchPhase { Began = 0, Ended = 3 }
+	public enum TouchPhase { Began = 0, Moved = 1, Ended = 3 }
 
 	public struct Touch
 	{

@@ -19,6 +19,8 @@ namespace UnityEngine
 		public const float FixedStep = 0.02f;
 		/// <summary>How long every public array is made, as the inspector would size it.</summary>
 		public const int ArrayLength = 100;
+		/// <summary>The middle of the screen, in pixels, where a drag starts.</summary>
+		public static readonly Vector3 ScreenMiddle = new Vector3(480, 320, 0);
 		const double Early = 1e-6;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -71,6 +73,9 @@ namespace UnityEngine
 		public static void Report(string line) { Events.Add(line); }
 
 		public static IEnumerable<GameObject> Objects { get { return objects.Where(go => go); } }
+
+		/// <summary>An object of the running scene, not one being built or a prefab: its showing and hiding is seen.</summary>
+		internal static bool Seen(GameObject go) { return building == 0 && objects.Contains(go); }
 
 		public static GameObject Find(string name) { return objects.FirstOrDefault(go => go && go.name == name); }
 
@@ -440,9 +445,40 @@ namespace UnityEngine
 
 		public static void SetMouseButton(bool down, bool up) { Input.down = down; Input.up = up; }
 
-		public static void SetTouch(TouchPhase phase) { Input.touches = new[] { new Touch { phase = phase } }; }
+		/// <summary>The fingers on the screen until the end of the next frame, all in one phase.</summary>
+		public static void SetTouches(int count, TouchPhase phase = TouchPhase.Began)
+		{
+			Input.touches = new Touch[count];
+			for (int i = 0; i < count; i++) Input.touches[i].phase = phase;
+		}
 
-		public static void SetTouches(int count) { Input.touches = new Touch[count]; }
+		/// <summary>
+		/// A held drag from the middle of the screen: the button (and the fingers) go down, the pointer moves
+		/// by dx, dy pixels frame by frame over the given time, and is released at the end. It points at no object.
+		/// </summary>
+		public static void Drag(float dx, float dy, float seconds, int fingers)
+		{
+			pointed = null;
+			int frames = Math.Max(2, (int)Math.Round(seconds / FrameTime));
+			for (int i = 0; i < frames; i++)
+			{
+				bool first = i == 0, last = i == frames - 1;
+				float k = (float)i / (frames - 1);
+				SetMouse(ScreenMiddle.x + dx * k, ScreenMiddle.y + dy * k);
+				SetMouseButton(first, last);
+				SetTouches(fingers, first ? TouchPhase.Began : last ? TouchPhase.Ended : TouchPhase.Moved);
+				Frame();
+			}
+		}
+
+		/// <summary>What a player sees of an object: shown or hidden, where, turned how, and its texture if it has a renderer.</summary>
+		public static string Look(GameObject go)
+		{
+			Renderer r = go.components.OfType<Renderer>().FirstOrDefault(c => c);
+			Texture tex = r ? r.material.mainTexture : null;
+			return $"{go.name}: {(go.activeSelf ? "shown" : "hidden")}, position {go.transform.position}, rotation {go.transform.eulerAngles}"
+				+ (r ? ", texture " + (tex ? tex.name : "none") : "");
+		}
 
 		public static void SetKey(KeyCode key, bool held) { if (held) Input.keys.Add(key); else Input.keys.Remove(key); }
 

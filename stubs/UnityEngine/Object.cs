@@ -109,6 +109,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			if (!destroyed && Engine.Seen(this)) Engine.Report(name + (value ? " shown" : " hidden"));
 			if (activeSelf == value || destroyed) return;
 			activeSelf = value;
 			foreach (Component c in components.ToArray())

@@ -122,6 +122,7 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+		/// <summary>Form encoding, as the engine's: a space is written '+'.</summary>
+		public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
 	}
 }
