@@ -37,14 +37,16 @@ public partial class HelperTests
 	public void FlowersOnStage08taroOpenTheBoxOnlyInOrder(string order, bool box)
 	{
 		Begin("Stage_08taro");
-		for (int i = 0; i < 3; i++) Engine.Placeholder("WoodBox_flower" + i).AddComponent(typeof(Title).Assembly.GetType("WoodBox_flower" + i));
-		Obj("box").SetActive(false);
-		Do("wait 0.1");
-		for (int i = 0; i < 3; i++) Do($"touch wait_col WoodBox_flower{i}", $"leave wait_col WoodBox_flower{i}");
+		void Water(string flowers)
+		{
+			foreach (string i in flowers.Split(' ')) Do($"touch wait_col WoodBox_flower{i}", "press ACTION", "wait 1.5", $"leave wait_col WoodBox_flower{i}");
+		}
+		Do("press SpeakFalse", "press aa.equip_3");
+		Water("0 1 2");
 		Do("click ground", "wait 1");
 		Assert.True(Panel("Game_item_miko")[0]);
 		Assert.False(Active("box"));
-		foreach (string i in order.Split(' ')) Do($"touch wait_col WoodBox_flower{i}", $"leave wait_col WoodBox_flower{i}");
+		Water(order);
 		Do("click ground");
 		Assert.Equal(box, Active("box"));
 		NoErrors();

@@ -5,14 +5,6 @@ public class Stages05to08Tests : GameTest
 {
 	static Game_item_miko Costumes() { return Obj("aa").GetComponent<Game_item_miko>(); }
 
-	/// <summary>The costume action's collider, named as the stage's helpers know it and off until the action, as the scene holds it.</summary>
-	static GameObject ActionCollider(GameObject[] slots, int slot, string name)
-	{
-		GameObject col = Engine.Placeholder(name);
-		col.SetActive(false);
-		return slots[slot] = col;
-	}
-
 	/// <summary>The player stands at a helper and does the costume action there.</summary>
 	void ActAt(string col, string helper)
 	{
@@ -23,10 +15,7 @@ public class Stages05to08Tests : GameTest
 	public void Stage05CatsShowTheDoorThatOpensToThreeMeows()
 	{
 		Start("Stage_05");
-		GameObject catCol = ActionCollider(Script<Click_Stage05>().action_col, 2, "cat_col");
-		WoodDoor_cat door = Helper<WoodDoor_cat>("WoodDoor_cat");
-		door.catcol = catCol;
-		foreach (string hidden in new[] { "chara_cat1", "chara_cat2", "chara_cat3" }) Obj(hidden).SetActive(false);
+		WoodDoor_cat door = Script<WoodDoor_cat>();
 		Do("press SpeakFalse", "press aa.equip_2");
 		foreach (string cat in new[] { "chara_cat", "chara_cat1", "chara_cat2", "chara_cat3" })
 			Do("click " + cat, "press SpeakFalse");
@@ -49,7 +38,6 @@ public class Stages05to08Tests : GameTest
 	public void Stage05CatWithoutTheCatSuitOnlyMeows()
 	{
 		Start("Stage_05");
-		Obj("chara_cat1").SetActive(false);
 		Do("press SpeakFalse", "press aa.equip_1", "click chara_cat");
 		Assert.Contains("野良猫だろう", Text("speaktext"));
 		Assert.False(Active("chara_cat1"));
@@ -125,10 +113,12 @@ public class Stages05to08Tests : GameTest
 	}
 
 	[Fact]
-	public void Stage06NeoSleepsUntilTheShot()
+	public void Stage06NeoSleepsThroughAnotherCostumesAction()
 	{
 		Start("Stage_06");
-		Do("press SpeakFalse", "click chara_neo");
+		Do("press SpeakFalse", "press aa.equip_2");
+		ActAt("cat_col", "WoodMan_clear");
+		Do("click chara_neo");
 		Assert.Contains("目を覚ます気配がない", Text("speaktext"));
 		Assert.False(Costumes().gameflag[6]);
 	}
@@ -272,42 +262,24 @@ public class Stages05to08Tests : GameTest
 		Do("click chara_cat", "wait 0.6");
 	}
 
-	void StartStage08taroGarden()
-	{
-		Start("Stage_08taro");
-		ActionCollider(Script<Click_Stage08taro>().action_col, 3, "wait_col");
-		Helper<WoodBox_flower0>("WoodBox_flower0");
-		Helper<WoodBox_flower1>("WoodBox_flower1");
-		Helper<WoodBox_flower2>("WoodBox_flower2");
-		Obj("box").SetActive(false);
-		Do("press SpeakFalse", "press aa.equip_3");
-	}
-
 	[Fact]
 	public void Stage08taroBulbsInOrderBringMikoBack()
 	{
-		StartStage08taroGarden();
+		Start("Stage_08taro");
+		Do("press SpeakFalse", "press aa.equip_3");
 		Water(0, 1, 2);
 		Assert.False(Active("box"));
 		Water(0, 1, 2);
 		Assert.True(Active("box"));
-		Do("click obj_box");
+		Assert.False(Active("chara_miko"));
+		Do("press SpeakFalse", "click obj_box");
 		Assert.Contains("西洋甲冑を手に入れた", Text("speaktext"));
+		Assert.True(Active("chara_miko"));
 		Do("press SpeakFalse", "click chara_miko2");
 		Do(Times(3, "press speaknext"));
 		Do("wait 2.6");
 		Assert.Equal(1, StageSaveFlag.stage09taro);
 		Assert.Equal("stageselect", Level);
 		NoErrors();
-	}
-
-	[Fact]
-	public void Stage08taroBulbsOutOfOrderCloseAgain()
-	{
-		StartStage08taroGarden();
-		Water(0, 1, 2);
-		Water(1, 0, 2);
-		Assert.False(Active("box"));
-		Assert.True(Costumes().gameflag[0]);
 	}
 }

@@ -103,11 +103,47 @@ public static class Scenes
 
 		// ---- stages 05 to 08 and the bad endings ----
 
+		["Stage_05"] = Parts(
+			Costumes("Click_Stage05", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage05", "chara_miko2"),
+			new Part("WoodDoor_cat", "WoodDoor_cat", ("catcol", "cat_col")),
+			Hidden("chara_cat1"), Hidden("chara_cat2"), Hidden("chara_cat3"), Hidden("stageclear")),
+		["Click_Stage05i"] = Parts(
+			Walker("UIcamera2", "puniCon", "Click_Stage05i", "chara_miko"),
+			new Part("UIcamera3", "puniCon_minami", ("mainChar", "chara_minami")),
+			Hidden("stageclear")),
+		["Stage_05taro"] = Parts(
+			Costumes("Click_Stage05taro", null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2", "puniCon_taro", "Click_Stage05taro", "chara_taro2"),
+			Hidden("stageclear")),
 		["Stage_06"] = Parts(
-			Costumes("Click_Stage06", null, "china_col", "cat_col", "combat_col", "sister_col"),
+			Costumes("Click_Stage06", null, "china_col", "cat_col", "combat_col", "sister_col", null),
 			Walker("UIcamera2", "puniCon", "Click_Stage06", "chara_miko2"),
 			new Part("WoodMan_clear", "WoodMan_clear"),
-			Hidden("box")),
+			Hidden("box"), Hidden("stageclear")),
+		["Stage_06taro"] = Parts(
+			Costumes("Click_Stage06taro", null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2", "puniCon_taro", "Click_Stage06taro", "chara_taro2"),
+			Hidden("stageclear")),
+		["Stage_07"] = Parts(
+			Costumes("Click_Stage07", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage07", "chara_miko2"),
+			Hidden("stageclear")),
+		["Stage_07taro"] = Parts(
+			Costumes("Click_Stage07taro", null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2", "puniCon_taro", "Click_Stage07taro", "chara_taro2"),
+			Hidden("stageclear")),
+		["Stage_08"] = Parts(
+			Costumes("Click_Stage08", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage08", "chara_miko2"),
+			Hidden("stageclear"), Hidden("stageclear2")),
+		["Stage_08taro"] = Parts(
+			Costumes("Click_Stage08taro", null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2", "puniCon_taro", "Click_Stage08taro", "chara_taro2"),
+			new Part("WoodBox_flower0", "WoodBox_flower0", ("flower", "flower1"), ("shine", "seed1")),
+			new Part("WoodBox_flower1", "WoodBox_flower1", ("flower", "flower2"), ("shine", "seed2")),
+			new Part("WoodBox_flower2", "WoodBox_flower2", ("flower", "flower3"), ("shine", "seed3")),
+			Hidden("box"), Hidden("chara_miko"), Hidden("gate02"), Hidden("stageclear"), Hidden("stageclear2")),
 
 		// ---- stages 09 to 11 ----
 
