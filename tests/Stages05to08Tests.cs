@@ -143,8 +143,7 @@ public class Stages05to08Tests : GameTest
 	public void CutSceneIgnoresATwoFingerTap()
 	{
 		Start("Stage_06ss");
-		Engine.SetTouches(2);
-		Do("press speaknext");
+		Do("fingers 2", "press speaknext");
 		Assert.Equal(0, Script<Click_Stage06SS>().val);
 	}
 
