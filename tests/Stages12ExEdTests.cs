@@ -3,19 +3,13 @@ using Xunit;
 
 public class Stages12ExEdTests : GameTest
 {
-	/// <summary>Objects that the scene holds hidden until the stage shows them (placeholders start active).</summary>
-	static void Hidden(params string[] names)
-	{
-		foreach (string name in names) Obj(name).SetActive(false);
-	}
-
 	static readonly string[] HiddenMembers = { "chara_taro2", "chara_runaru", "chara_kaicyo", "chara_homare", "chara_bucyo", "chara_neo", "chara_miwa", "chara_minami" };
 
 	[Fact]
 	public void Stage12BothBackAtTheArrivalPointGiveEndingB()
 	{
 		Start("Stage_12");
-		Do("press SpeakFalse", "touch chara_taro2 InBoxFlag", "touch chara_miko2", "wait 2");
+		Do("press SpeakFalse", "press CHANGE", "touch chara_taro2 InBoxFlag", "press CHANGE", "touch chara_miko2", "wait 2");
 		Assert.Equal(1, StageSaveFlag.stageED01);
 		Assert.Equal(0, StageSaveFlag.stageED02);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -26,13 +20,13 @@ public class Stages12ExEdTests : GameTest
 	public void Stage12RescuingHomareFirstGivesEndingA()
 	{
 		Start("Stage_12");
-		Helper<InBoxFlagON_twin>("shrine").num = 2;
 		Do("press SpeakFalse", "touch chara_miko2 shrine", "wait 1");
 		Assert.Equal("\n不気味な気配が祈りによって浄化された", Text("speaktext"));
 		Assert.False(Active("chara_cat_homare"));
+		Assert.True(Active("chara_homare"));
 		Do(Times(5, "press speaknext2"));
 		Assert.StartsWith("むぅ…よくわからんが", Text("speaktext"));
-		Do("press SpeakFalse", "touch chara_taro2 InBoxFlag", "touch chara_miko2", "wait 2");
+		Do("press SpeakFalse", "press CHANGE", "touch chara_taro2 InBoxFlag", "press CHANGE", "touch chara_miko2", "wait 2");
 		Assert.Equal(1, StageSaveFlag.stageED02);
 		Assert.Equal(0, StageSaveFlag.stageED01);
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -71,6 +65,7 @@ public class Stages12ExEdTests : GameTest
 		Do(Times(9, "press speaknext4"));
 		Do("wait 0.4");
 		Assert.False(Active("homare"));
+		Assert.True(Active("jinrou"));
 		Assert.StartsWith("[ffff00]ホマレ副会長？", Text("speaktext"));
 		Do("press speaknext4", "press speaknext4", "wait 2.8");
 		Assert.Equal(1, StageSaveFlag.stageED03);
@@ -84,7 +79,6 @@ public class Stages12ExEdTests : GameTest
 	public void Stage12neoAWrongAccusationOrAnswerEndsTheTrial(string accuse, int homareLines, string wrong, int lines)
 	{
 		Start("Stage_12sio");
-		Hidden("gameend");
 		Do(Times(13, "press speaknext"));
 		Do("press " + accuse);
 		Do(Times(homareLines, "press speak_homare"));
@@ -101,11 +95,10 @@ public class Stages12ExEdTests : GameTest
 	public void StageEXMinamiWakesMikoAndTalkingToHerClears()
 	{
 		Start("Stage_EX");
-		Hidden("stageclear");
-		Helper<InBoxFlagON>("minami_zone").num = 1;
-		Do("press SpeakFalse", "touch chara_miko2 minami_zone", "wait 1");
+		Do("press SpeakFalse", "press aa.equip_3", "touch wait_col WoodBox_flower", "press ACTION", "wait 2", "leave wait_col WoodBox_flower");
 		Assert.Equal("\nミナミの不思議な力が発動した", Text("speaktext"));
-		Assert.False(Active("chara_miko_old"));
+		Assert.False(Active("chara_miko2-"));
+		Assert.True(Active("chara_miko2"));
 		Do("press speaknext", "press SpeakFalse", "click chara_miko2");
 		Assert.Equal("ミコちゃん", Text("speaktext"));
 		Do(Times(5, "press speaknext2"));
@@ -130,7 +123,6 @@ public class Stages12ExEdTests : GameTest
 	public void StageEX2FindingAllEightLiftsTheDarknessAndTheExitClears()
 	{
 		Start("Stage_EX2");
-		Hidden("stageclear");
 		Do("press SpeakFalse");
 		foreach (string member in HiddenMembers)
 		{
@@ -153,7 +145,6 @@ public class Stages12ExEdTests : GameTest
 		StageSaveFlag.stageEDif = StageSaveFlag.stageBAD01 = StageSaveFlag.stageBAD02 = 1;
 		StageSaveFlag.stageED01 = StageSaveFlag.stageED02 = 1;
 		Start("Stage_EX2");
-		Hidden("stageclear2");
 		Do("press SpeakFalse");
 		foreach (string member in HiddenMembers) Do("click " + member, "press SpeakFalse");
 		Assert.False(Active("nextoff2"));
@@ -181,9 +172,7 @@ public class Stages12ExEdTests : GameTest
 	public void StageEX3PurifiedThenOutThroughTheExit()
 	{
 		Start("Click_StageEX3");
-		Hidden("stageclear");
-		Helper<InBoxFlagON_twin>("shrine").num = 1;
-		Do("press SpeakFalse", "touch chara_miko2 shrine", "wait 1");
+		Do("press SpeakFalse", "touch chara_miko2 shrine1", "wait 1");
 		Assert.Equal("\n不気味な気配が祈りによって浄化された", Text("speaktext"));
 		Assert.False(Active("ghostobj1"));
 		Do("press speaknext");
@@ -212,7 +201,6 @@ public class Stages12ExEdTests : GameTest
 	public void EndingIsToldToItsEndThenStageSelect(string scene, int lines, string title, int edif)
 	{
 		Start(scene);
-		Hidden("EDpic");
 		Do(Times(lines, "press speaknext"));
 		Assert.EndsWith(title, Text("speaktext"));
 		Assert.True(Active("EDpic"));

@@ -50,7 +50,7 @@ public static class Scenes
 		["Stage_10sssio"] = new[] { "Click_Stage10SSsio" },
 		["Stage_11"] = new[] { "Click_Stage11" },
 		["Stage_11sio"] = new[] { "Click_Stage11sio" },
-		["Stage_12"] = new[] { "Click_Stage12", "InBoxFlag" },
+		["Stage_12"] = new[] { "Click_Stage12" },
 		["Stage_12sio"] = new[] { "Click_Stage12sio" },
 		["Stage_EX"] = new[] { "Click_StageEX" },
 		["Stage_EX2"] = new[] { "Click_StageEX2" },
@@ -112,6 +112,57 @@ public static class Scenes
 		// ---- stages 09 to 11 ----
 
 		// ---- stage 12, the extra stages and the endings ----
+
+		["Stage_12"] = Parts(
+			Costumes("Click_Stage12", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			new Part("Click_Stage12", "Click_Stage12", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
+			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
+			new Part("InBoxFlag", "InBoxFlag"),
+			new Part("shrine", "InBoxFlagON_twin", ("num", 2)),
+			Hidden("taro_set"),
+			Hidden("chara_homare"),
+			Hidden("stageclear")),
+
+		["Stage_12sio"] = Parts(Hidden("gameend"), Hidden("jinrou"), Hidden("stageclear")),
+
+		["Stage_EX"] = Parts(
+			Costumes("Click_StageEX", null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2", "puniCon_taro", "Click_StageEX", "chara_taro2"),
+			new Part("Click_StageEX", "Click_StageEX", ("chara_taromaru", "chara_taro2"), ("chara_miko", "chara_miko2"), ("chara_miko_old", "chara_miko2-"),
+				("chara_neo_old", "chara_neo-")),
+			new Part("WoodBox_flower", "WoodBox_flower", ("flagnum", 1)),
+			Hidden("chara_miko2"),
+			Hidden("chara_neo"),
+			Hidden("stageclear")),
+
+		["Stage_EX2"] = Parts(
+			Costumes("Click_StageEX2", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_StageEX2", "chara_miko2"),
+			Hidden("stageclear"),
+			Hidden("stageclear2")),
+
+		["Click_StageEX3"] = Parts(
+			Costumes("Click_StageEX3", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			new Part("Click_StageEX3", "Click_StageEX3", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
+			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
+			new Part("shrine1", "InBoxFlagON_twin", ("num", 1)),
+			new Part("shrine2", "InBoxFlagON_twin", ("num", 2)),
+			Hidden("taro_set"),
+			Hidden("anotheropen"),
+			Hidden("stageclear")),
+
+		["ED_01"] = Parts(Hidden("EDpic")),
+		["ED_02"] = Parts(Hidden("EDpic")),
+		["ED_03"] = Parts(Hidden("EDpic")),
+		["ED_04"] = Parts(Hidden("EDpic")),
 
 		// ---- helpers started by their class name ----
 
