@@ -41,12 +41,12 @@ public partial class HelperTests : GameTest
 	public void CostumeScreenOnStage01ShowsOwnedItemsAndTheWornCostume()
 	{
 		Begin("Stage_01");
-		Panel("Game_item_miko", "item")[2] = true;
-		Do("press aa.equip_1");
+		Assert.False(Active("itemIcom[0]"));
+		Do("press SpeakFalse", "click obj_box", "press SpeakFalse", "press aa.equip_1");
 		Assert.True(Active("mk_01"));
 		Assert.False(Active("mk_00"));
-		Assert.True(Active("itemIcom[2]"));
-		Assert.False(Active("itemIcom[3]"));
+		Assert.True(Active("itemIcom[0]"));
+		Assert.False(Active("itemIcom[1]"));
 		Do("press aa.stageselect");
 		Assert.Equal("stageselect", Level);
 		NoErrors();
@@ -79,21 +79,6 @@ public partial class HelperTests : GameTest
 	}
 
 	// ---- H2 password boards ----
-
-	[Fact]
-	public void RightPasswordOnStage02ifStopsTheSystem()
-	{
-		Begin("Stage_02if");
-		Helper<Passward>("passbord01");
-		Do("click PassTV");
-		Assert.True(Active("passbord01"));
-		Do("type ward01 クエスト", "press passbord01.PASS");
-		Assert.True(Panel("Game_item_miko")[1]);
-		Assert.Equal("\n[FFFF00]　パスワードが入力されました\n　人狼システムを停止します", Text("speaktext"));
-		Assert.False(Active("passbord01"));
-		Assert.Equal("simbol_close", Obj("simbol").animation.playing);
-		NoErrors();
-	}
 
 	[Theory]
 	[InlineData("Passward2", "デバッグ", "Game_item_twin", 1, "ドッペルシステムを停止します")]

@@ -6,16 +6,13 @@ public partial class HelperTests
 	// ---- H5 boxes, doors, people and floor zones ----
 
 	[Fact]
-	public void FlowerBedPathOnStage04BringsOutTheBox()
+	public void FlowerBedPathOnStage04TakesNoShortcut()
 	{
 		Begin("Stage_04");
-		for (int i = 0; i < 8; i++) Helper<InBoxFlagON>("plate" + i).num = i;
-		Obj("box").SetActive(false);
-		Do("wait 0.1", "touch chara_miko2 plate0", "leave chara_miko2 plate0");
+		Do("touch chara_miko2 FlagBox[7]", "touch chara_miko2 FlagBox[0]", "leave chara_miko2 FlagBox[0]",
+			"touch chara_miko2 FlagBox[2]");
 		Assert.True(Active("FlagBox[1]"));
-		for (int i = 1; i < 8; i++) Do("touch chara_miko2 plate" + i, "leave chara_miko2 plate" + i);
-		Assert.Equal("\n　[FFFD77]花壇の中央に箱が出てきた！", Text("speaktext"));
-		Assert.True(Active("box"));
+		Assert.False(Active("FlagBox[3]") || Active("box"));
 		NoErrors();
 	}
 
@@ -23,9 +20,7 @@ public partial class HelperTests
 	public void ResetSquareOnStage04StartsThePathAgain()
 	{
 		Begin("Stage_04");
-		Helper<InBoxFlagON>("plate0");
-		Helper<InBoxFlagOFF>("reset");
-		Do("wait 0.1", "touch chara_miko2 plate0", "touch chara_miko2 reset");
+		Do("touch chara_miko2 FlagBox[0]", "touch chara_miko2 InBoxFlagOFF");
 		Assert.True(Active("FlagBox[0]"));
 		Assert.False(Active("FlagBox[1]"));
 		NoErrors();
@@ -214,8 +209,8 @@ public partial class HelperTests
 	public void ChinaDressChangesMikosLookOnStage01()
 	{
 		Begin("Stage_01");
-		var skin = Helper<Texchange_train>("chara_miko2");
-		Do("press aa.equip_1");
+		var skin = Script<Texchange_train>();
+		Do("press SpeakFalse", "click obj_box", "press SpeakFalse", "press aa.equip_1");
 		Assert.Same(skin.playerTexture2, skin.renderer.material.mainTexture);
 		Do("press aa.equip_0");
 		Assert.Same(skin.playerTexture1, skin.renderer.material.mainTexture);

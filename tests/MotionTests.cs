@@ -51,20 +51,22 @@ public class MotionTests : GameTest
 	public void DraggingInAStageWalksTheHeroineAndReleaseIdlesHer()
 	{
 		Start("Stage_01");
+		GameObject miko = Obj("chara_miko2");
 		Do("press SpeakFalse", "click floor");
-		Assert.Equal("chara_miko@idel", Clip);
+		Assert.Equal("chara_miko@idel", miko.animation.playing);
 		Assert.Equal(0, Markers());
 		Press(100, 100);
 		Assert.Equal(2, Markers());
 		Engine.SetMouse(200, 100);
 		Engine.Wait(0.5f);
-		Assert.Equal("chara_miko@walk", Clip);
-		Near(1.2f, 0, 0, Walker.position);
+		Assert.Equal("chara_miko@walk", miko.animation.playing);
+		Near(1.2f, 0, 0, miko.transform.position);
+		Near(1.2f, 3.5f, -6.7f, Obj("CharaCamera").transform.position);
 		Near(100.04f, 100, 0, Obj("UIcamera2").GetComponent<puniCon>().insObj2.transform.position);
 		Release();
-		Assert.Equal("chara_miko@idel", Clip);
+		Assert.Equal("chara_miko@idel", miko.animation.playing);
 		Assert.Equal(0, Markers());
-		Near(1.2f, 0, 0, Walker.position);
+		Near(1.2f, 0, 0, miko.transform.position);
 		NoErrors();
 	}
 

@@ -74,12 +74,9 @@ public class Stages00to04Tests : GameTest
 	public void Stage01sioBoxAppearsAfterBothZonesAndItsStoryUnlocksStage02neo()
 	{
 		Start("Stage_01sio");
-		Obj("box").SetActive(false);
-		Helper<InBoxFlagON_sio>("zone1").num = 1;
-		Helper<InBoxFlagON_sio>("zone2").num = 2;
-		Do("press SpeakFalse", "touch chara_neo zone1");
+		Do("press SpeakFalse", "touch chara_neo InBoxFlagON_sio1");
 		Assert.False(Active("box"));
-		Do("touch chara_neo zone2");
+		Do("touch chara_neo InBoxFlagON_sio2");
 		Assert.True(Active("box"));
 		Do("click obj_box");
 		Assert.Equal("なんだこりゃ？", Text("speaktext"));
@@ -117,6 +114,19 @@ public class Stages00to04Tests : GameTest
 		Do("wait 2");
 		Assert.Equal(1, StageSaveFlag.stage03);
 		Assert.Equal(new[] { "stageselect" }, Levels);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ChinaKickShowsOnlyItsColliderForAMoment()
+	{
+		Start("Stage_02");
+		Assert.False(Active("china_col"));
+		Do("press SpeakFalse", "press aa.equip_1", "press ACTION", "wait 0.62");
+		Assert.True(Active("china_col"));
+		Assert.False(Active("action_col[0]") || Active("cat_col"));
+		Do("wait 0.1");
+		Assert.False(Active("china_col"));
 		NoErrors();
 	}
 
@@ -171,10 +181,12 @@ public class Stages00to04Tests : GameTest
 		Start("Stage_02if");
 		Do("press SpeakFalse", "click PassTV");
 		Assert.Contains("パスワードを入力してください", Text("speaktext"));
+		Assert.True(Active("passbord01"));
 		Do("type ward01 クエスト", "press Passward.PASS");
 		Assert.True(Js<Game_item_miko>().gameflag[1]);
 		Assert.Contains("人狼システムを停止します", Text("speaktext"));
 		Assert.False(Active("passbord01"));
+		Assert.Equal("simbol_close", Obj("simbol").animation.playing);
 		Do("press SpeakFalse", "click chara_miko2");
 		Assert.Equal("ミコっち！", Text("speaktext").Split('\n')[0]);
 		Do(Times(5, "press speaknext"));
@@ -290,14 +302,11 @@ public class Stages00to04Tests : GameTest
 	public void Stage04FlowerbedRaisesTheCatSuitThatLetsMikoPass()
 	{
 		Start("Stage_04");
-		Obj("box").SetActive(false);
+		Assert.False(Active("box"));
 		Do("press SpeakFalse");
 		for (int k = 0; k < 8; k++)
 		{
-			var flower = Helper<WoodBox_flower>("flower" + k);
-			flower.flagnum = k;
-			flower.flagnum0 = 8;
-			Do($"touch wait_col flower{k}", $"leave wait_col flower{k}");
+			Do($"touch chara_miko2 FlagBox[{k}]", $"leave chara_miko2 FlagBox[{k}]");
 			if (k < 7) Assert.True(Active($"FlagBox[{k + 1}]") && !Active($"FlagBox[{k}]"));
 		}
 		Assert.Contains("花壇の中央に箱が出てきた！", Text("speaktext"));
@@ -337,8 +346,7 @@ public class Stages00to04Tests : GameTest
 	public void Stage04iMinamiGetsTheCartridgeBackAndBothHeroinesOpenTheCorridor()
 	{
 		Start("Click_Stage04i");
-		Helper<Open_01>("Open_01");
-		Helper<Open_02>("Open_02");
+		Assert.False(Active("carpet"));
 		Do("press SpeakFalse", "press CHANGE", "click chara_runaru");
 		Assert.Equal("おっすー！", Text("speaktext"));
 		Do(Times(7, "press speaknext"));

@@ -101,6 +101,72 @@ public static class Scenes
 	{
 		// ---- stages 00 to 04 ----
 
+		["Stage_01"] = Parts(
+			Walker("UIcamera2", "puniCon", "Click_Stage01", "chara_miko2"),
+			new Part("chara_miko2", "Texchange_train"),
+			Hidden("stageclear")),
+		["Stage_01ssif"] = Parts(Hidden("set2"), Hidden("flame04")),
+		["Stage_01sio"] = Parts(
+			Costumes("Click_Stage01sio", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon_sio", "Click_Stage01sio", "chara_neo"),
+			new Part("InBoxFlagON_sio1", "InBoxFlagON_sio", ("num", 1), ("col", "InBoxFlagON_sio1")),
+			new Part("InBoxFlagON_sio2", "InBoxFlagON_sio", ("num", 2), ("col", "InBoxFlagON_sio2")),
+			Hidden("box"),
+			Hidden("stageclear")),
+		["Stage_02"] = Parts(
+			Costumes("Click_Stage02", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage02", "chara_miko2"),
+			Hidden("stageclear")),
+		["Stage_02if"] = Parts(
+			Costumes("Click_Stage02if", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon_minami", "Click_Stage02if", "chara_minami"),
+			Hidden("passbord01"),
+			Hidden("stageclear")),
+		["Stage_02sio"] = Parts(
+			Costumes("Click_Stage02sio", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon_sio", "Click_Stage02sio", "chara_neo"),
+			Hidden("stageclear")),
+		["Stage_03"] = Parts(
+			Costumes("Click_Stage03", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage03", "chara_miko2"),
+			Hidden("stageclear")),
+		["Stage_03sssio"] = Parts(Hidden("miko")),
+		["Stage_03if"] = Parts(
+			Costumes("Click_Stage03if", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			new Part("Click_Stage03if", "Click_Stage03if", ("chara_miko", "chara_miko2")),
+			new Part("UIcamera_miko", "puniCon", ("mainChar", "chara_miko2")),
+			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
+			new Part("UIcamera_taro", "puniCon_minami", ("mainChar", "chara_minami")),
+			new Part("UIcamera2_taro", "puniCon_minami", ("mainChar", "chara_minami")),
+			new Part("CharaCamera", "CharaCamera", ("chaPnt", "chara_minami")),
+			Hidden("passbord01"),
+			Hidden("stageclear")),
+		["Stage_04"] = Parts(
+			Costumes("Click_Stage04", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Walker("UIcamera2", "puniCon", "Click_Stage04", "chara_miko2"),
+			new Part("FlagBox[0]", "InBoxFlagON", ("num", 0)),
+			new Part("FlagBox[1]", "InBoxFlagON", ("num", 1)),
+			new Part("FlagBox[2]", "InBoxFlagON", ("num", 2)),
+			new Part("FlagBox[3]", "InBoxFlagON", ("num", 3)),
+			new Part("FlagBox[4]", "InBoxFlagON", ("num", 4)),
+			new Part("FlagBox[5]", "InBoxFlagON", ("num", 5)),
+			new Part("FlagBox[6]", "InBoxFlagON", ("num", 6)),
+			new Part("FlagBox[7]", "InBoxFlagON", ("num", 7)),
+			new Part("InBoxFlagOFF", "InBoxFlagOFF"),
+			Hidden("FlagBox[1]"), Hidden("FlagBox[2]"), Hidden("FlagBox[3]"), Hidden("FlagBox[4]"),
+			Hidden("FlagBox[5]"), Hidden("FlagBox[6]"), Hidden("FlagBox[7]"),
+			Hidden("box"),
+			Hidden("stageclear")),
+		["Click_Stage04i"] = Parts(
+			new Part("UIcamera2", "puniCon", ("mainChar", "chara_miko")),
+			new Part("UIcamera3", "puniCon_minami", ("mainChar", "chara_minami")),
+			new Part("CharaCamera", "CharaCamera", ("chaPnt", "chara_miko")),
+			new Part("Open_01", "Open_01"),
+			new Part("Open_02", "Open_02"),
+			Hidden("carpet"),
+			Hidden("stageclear")),
+
 		// ---- stages 05 to 08 and the bad endings ----
 
 		["Stage_06"] = Parts(
