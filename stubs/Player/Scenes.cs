@@ -111,6 +111,77 @@ public static class Scenes
 
 		// ---- stages 09 to 11 ----
 
+		["Stage_09"] = Parts(
+			Costumes("Click_Stage09", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2_miko", "puniCon", "Click_Stage09", "chara_miko2"),
+			new Part("Click_Stage09", "Click_Stage09", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			new Part("InBoxFlagON_twin1", "InBoxFlagON_twin", ("num", 1), ("col", "InBoxFlagON_twin1")),
+			new Part("InBoxFlagON_twin2", "InBoxFlagON_twin", ("num", 2), ("col", "InBoxFlagON_twin2")),
+			Hidden("anotheropen"),
+			Hidden("stageclear")),
+
+		["Stage_10"] = Parts(
+			Costumes("Click_Stage10", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2_miko", "puniCon", "Click_Stage10", "chara_miko2"),
+			new Part("Click_Stage10", "Click_Stage10", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			Hidden("stageclear")),
+
+		["Stage_10sssio"] = Parts(Hidden("ball")),
+
+		["Stage_11"] = Parts(
+			Hidden("select01"), Hidden("select02"), Hidden("select03"), Hidden("select04"), Hidden("select05"),
+			Hidden("sel_taro"), Hidden("sel_bucyo"), Hidden("sel_runaru"), Hidden("sel_miwa"), Hidden("sel_homare"),
+			Hidden("sel_kaicyo"), Hidden("sel_neo"), Hidden("gameend"), Hidden("stageclear")),
+
+		["Stage_11sio"] = Parts(
+			Costumes("Click_Stage11sio", null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			Walker("UIcamera2_miko", "puniCon", "Click_Stage11sio", "chara_miko2"),
+			new Part("Click_Stage11sio", "Click_Stage11sio", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			new Part("sioway_col", "sioway_OPEN"),
+			new Part("InBoxFlagON_twin3", "InBoxFlagON_twin", ("num", 3), ("col", "InBoxFlagON_twin3")),
+			new Part("InBoxFlagON_twin4", "InBoxFlagON_twin", ("num", 4), ("col", "InBoxFlagON_twin4")),
+			Hidden("box"),
+			Hidden("stageclear")),
+
+		["Click_Stage09old"] = Parts(
+			Walker("UIcamera2", "puniCon", "Click_Stage09old", "chara_miko"),
+			new Part("passbord03", "Passward3", ("passbord01", "passbord03")),
+			new Part("passbord04", "Passward4", ("passbord01", "passbord04")),
+			Hidden("passbord01"), Hidden("passbord02"), Hidden("passbord03"), Hidden("passbord04"),
+			Hidden("hikari_N"), Hidden("hikari_S"), Hidden("hikari_E"), Hidden("hikari_W"),
+			Hidden("box2"), Hidden("goalgate"), Hidden("goalgate2"), Hidden("stageclear")),
+
+		["Click_Stage10old"] = Parts(
+			Hidden("select01"), Hidden("select02"), Hidden("select03"), Hidden("select04"), Hidden("select05"),
+			Hidden("sel_taro"), Hidden("sel_bucyo"), Hidden("sel_runaru"), Hidden("sel_miwa"), Hidden("sel_homare"),
+			Hidden("gameend"), Hidden("stageclear")),
+
+		["Click_Stage11old"] = Parts(
+			Walker("UIcamera2", "puniCon", "Click_Stage11old", "chara_miko"),
+			Hidden("stageclear"), Hidden("stageclear2")),
+
+		// The icons that Click_Select only ever shows, each for its flag.
+		["stageselect"] = Parts(
+			Hidden("stageicon_00sio"), Hidden("stageicon_01if"), Hidden("stageicon_01sio"), Hidden("stageicon_02"),
+			Hidden("stageicon_02if"), Hidden("stageicon_02sio"), Hidden("stageicon_02ss"), Hidden("stageicon_03"),
+			Hidden("stageicon_03if"), Hidden("stageicon_03sio"), Hidden("stageicon_03sioline"), Hidden("stageicon_04"),
+			Hidden("stageicon_04ss"), Hidden("stageicon_05"), Hidden("stageicon_05taro"), Hidden("stageicon_06"),
+			Hidden("stageicon_06ss"), Hidden("stageicon_06taro"), Hidden("stageicon_06taross"), Hidden("stageicon_07"),
+			Hidden("stageicon_07taro"), Hidden("stageicon_08"), Hidden("stageicon_08badend"), Hidden("stageicon_08taro"),
+			Hidden("stageicon_08tarobadend"), Hidden("stageicon_09"), Hidden("stageicon_09ss"), Hidden("stageicon_10"),
+			Hidden("stageicon_10sio"), Hidden("stageicon_11"), Hidden("stageicon_11sio"), Hidden("stageicon_12"),
+			Hidden("stageicon_12sio"), Hidden("stageicon_ED01"), Hidden("stageicon_ED02"), Hidden("stageicon_ED03"),
+			Hidden("stageicon_EDif"), Hidden("stageicon_EX"), Hidden("stageicon_EX2")),
+
 		// ---- stage 12, the extra stages and the endings ----
 
 		// ---- helpers started by their class name ----
