@@ -4,14 +4,6 @@ using Xunit;
 
 public class Stages09to11Tests : GameTest
 {
-	/// <summary>Builds a helper on a stage object as the scene holds it, and lets its Start run.</summary>
-	static new T Helper<T>(string obj) where T : Component
-	{
-		T helper = GameTest.Helper<T>(obj);
-		Engine.Frame();
-		return helper;
-	}
-
 	static string[] Trial11ToAccusation()
 	{
 		return Times(13, "press speaknext").Concat(Times(12, "press speaknext2")).Concat(Times(8, "press speaknext3"))
@@ -28,6 +20,8 @@ public class Stages09to11Tests : GameTest
 		Do("touch chara_miko2", "wait 2");
 		Assert.Equal(1, StageSaveFlag.stage10);
 		Assert.Equal(new[] { "stageselect" }, Levels);
+		Assert.True(Active("stageicon_10"));
+		Assert.False(Active("stageicon_00sio"));
 		NoErrors();
 	}
 
@@ -44,17 +38,35 @@ public class Stages09to11Tests : GameTest
 	}
 
 	[Fact]
-	public void Stage09SecondPrayerZonePurifiesTheGhostsAndOpensTheShioRoute()
+	public void Stage09SecondPlatePurifiesTheGhostsAndStageSelectShowsTheShioRoute()
 	{
 		Start("Stage_09");
-		Helper<InBoxFlagON_twin>("prayzone").num = 2;
-		Do("touch chara_miko2 prayzone", "wait 1.1");
+		Do("press SpeakFalse", "touch chara_miko2 InBoxFlagON_twin2", "wait 1.1");
 		Assert.False(Active("ghostobj4"));
 		Assert.Contains("浄化された", Text("speaktext"));
 		Do("press speaknext2");
+		Assert.True(Active("anotheropen"));
 		Assert.Equal(1, StageSaveFlag.stage00sio);
-		Do("click chara_neo");
+		Do("press SpeakFalse", "click chara_neo");
 		Assert.Equal("ミコ…私は…私は…", Text("speaktext"));
+		Do("press SpeakFalse", "press GiveupSel", "press GiveupOK");
+		Assert.Equal(new[] { "stageselect" }, Levels);
+		Assert.True(Active("stageicon_00sio"));
+		Assert.False(Active("stageicon_10"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Stage09FirstPlateClearsTheFenceGhostsButNotTheShioRoute()
+	{
+		Start("Stage_09");
+		Do("press SpeakFalse", "touch chara_miko2 InBoxFlagON_twin1", "wait 1.1");
+		Assert.False(Active("ghostobj1"));
+		Assert.True(Active("ghostobj4"));
+		Assert.False(Active("InBoxFlagON_twin1"));
+		Do("press speaknext");
+		Assert.Contains("柵まで消えてくれた", Text("speaktext"));
+		Assert.Equal(0, StageSaveFlag.stage00sio);
 		NoErrors();
 	}
 
@@ -90,6 +102,7 @@ public class Stages09to11Tests : GameTest
 		Do("click obj_box", "press speaknext");
 		Assert.True(Obj("aa").GetComponent<Game_item>().item[8]);
 		Assert.Contains("探偵服を手に入れた", Text("speaktext"));
+		Assert.True(Active("goalgate"));
 		Do("click obj_box");
 		Assert.Contains("探偵服を手に入れた", Text("speaktext"));
 		Do("touch chara_miko", "wait 2");
@@ -102,11 +115,11 @@ public class Stages09to11Tests : GameTest
 	public void Stage09OldPasswordBoxTakesItsWordOnceThenIgnoresClicks()
 	{
 		Start("Click_Stage09old");
-		Helper<Passward3>("passbord03").passbord01 = Obj("passbord03");
 		Do("click PassBox3");
 		Assert.Contains("パスワード３を入力してください", Text("speaktext"));
 		Do("type ward01 ミッシング", "press passbord03.PASS");
 		Assert.True(Obj("aa").GetComponent<Game_item>().gameflag[4]);
+		Assert.True(Active("hikari_E"));
 		Assert.False(Active("passbord03"));
 		Do("click PassBox3");
 		Assert.Contains("正解です", Text("speaktext"));
@@ -146,7 +159,9 @@ public class Stages09to11Tests : GameTest
 		Assert.Contains("最後の扉を開く鍵になっていたものは？", Text("speaktext"));
 		Do(Times(10, "press speaknext2").Concat(Times(9, "press speaknext3")).Concat(Times(13, "press speaknext4"))
 			.Concat(Times(11, "press speaknext5")).ToArray());
-		Do("press select_taro", "press NO");
+		Do("press select_taro");
+		Assert.True(Active("sel_taro"));
+		Do("press NO");
 		Assert.False(Active("sel_taro"));
 		Do("press select_runaru");
 		Do(Times(24, "press speak_runaru"));
@@ -175,7 +190,9 @@ public class Stages09to11Tests : GameTest
 		Do(Times(7, "press speaknext"));
 		Do("wait 1.8");
 		Do(Times(5, "press speaknext"));
+		Assert.False(Active("ball"));
 		Do("wait 1.8");
+		Assert.True(Active("ball"));
 		Do(Times(8, "press speaknext"));
 		Do("wait 0.8");
 		Assert.Equal(new[] { "stageselect" }, Levels);
@@ -247,13 +264,18 @@ public class Stages09to11Tests : GameTest
 	public void Stage11ShioButtonOpensTheWayAndMikoRescuesShio()
 	{
 		Start("Stage_11sio");
+		Assert.False(Active("box"));
+		Do("press SpeakFalse", "touch chara_miko2 InBoxFlagON_twin3", "touch chara_miko2 InBoxFlagON_twin4");
+		Assert.True(Active("box"));
+		Assert.False(Active("wall_col"));
 		Do("click obj_box", "press speaknext3");
 		Assert.True(Obj("aa").GetComponent<Game_item_twin>().item[4]);
-		Helper<sioway_OPEN>("sioway_col");
-		Do("press aa.equip_4", "press aa.equip_7", "touch chara_miko2 sioway_col", "wait 2.1");
+		Do("press SpeakFalse", "press aa.equip_4", "touch chara_miko2 sioway_col", "wait 1.1");
+		Assert.True(Active("sioway_col"));
+		Do("press CHANGE", "press aa.equip_7", "wait 2.1");
 		Assert.Contains("二人分の聖なる力でボタンが作動した", Text("speaktext"));
 		Assert.False(Active("sioway_col"));
-		Do("click chara_neo2");
+		Do("press SpeakFalse", "press CHANGE", "click chara_neo2");
 		Assert.Equal("シオ！！", Text("speaktext"));
 		Do(Times(5, "press speaknext2"));
 		Do("wait 2");
