@@ -384,8 +384,7 @@ public class Stages00to04Tests : GameTest
 	{
 		Start(scene);
 		string opening = Text("speaktext");
-		Engine.SetTouches(2);
-		Do("press " + button);
+		Do("fingers 2", "press " + button);
 		Assert.Equal(opening, Text("speaktext"));
 		Do("press " + button);
 		Assert.NotEqual(opening, Text("speaktext"));

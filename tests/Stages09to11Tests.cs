@@ -88,8 +88,7 @@ public class Stages09to11Tests : GameTest
 	{
 		Start(scene);
 		string opening = Text("speaktext");
-		Engine.SetTouches(2);
-		Do("press speaknext");
+		Do("fingers 2", "press speaknext");
 		Assert.Equal(opening, Text("speaktext"));
 		Do("press speaknext");
 		Assert.NotEqual(opening, Text("speaktext"));
