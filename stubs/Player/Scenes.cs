@@ -214,24 +214,14 @@ public static class Scenes
 		// ---- stages 09 to 11 ----
 
 		["Stage_09"] = Parts(
-			Costumes("Click_Stage09", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
-			Walker("UIcamera2_miko", "puniCon", "Click_Stage09", "chara_miko2"),
-			new Part("Click_Stage09", "Click_Stage09", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
-			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
-			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			Twins("Click_Stage09"),
 			new Part("InBoxFlagON_twin1", "InBoxFlagON_twin", ("num", 1), ("col", "InBoxFlagON_twin1")),
 			new Part("InBoxFlagON_twin2", "InBoxFlagON_twin", ("num", 2), ("col", "InBoxFlagON_twin2")),
 			Hidden("anotheropen"),
 			Hidden("stageclear")),
 
 		["Stage_10"] = Parts(
-			Costumes("Click_Stage10", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
-			Walker("UIcamera2_miko", "puniCon", "Click_Stage10", "chara_miko2"),
-			new Part("Click_Stage10", "Click_Stage10", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
-			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
-			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			Twins("Click_Stage10"),
 			Hidden("stageclear")),
 
 		["Stage_10sssio"] = Parts(Hidden("ball")),
@@ -242,12 +232,7 @@ public static class Scenes
 			Hidden("sel_kaicyo"), Hidden("sel_neo"), Hidden("gameend"), Hidden("stageclear")),
 
 		["Stage_11sio"] = Parts(
-			Costumes("Click_Stage11sio", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
-			Walker("UIcamera2_miko", "puniCon", "Click_Stage11sio", "chara_miko2"),
-			new Part("Click_Stage11sio", "Click_Stage11sio", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
-			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
-			new Part("CharaCamera1", "CharaCamera1", ("chaPnt", "chara_taro2")),
+			Twins("Click_Stage11sio"),
 			new Part("sioway_col", "sioway_OPEN"),
 			new Part("InBoxFlagON_twin3", "InBoxFlagON_twin", ("num", 3), ("col", "InBoxFlagON_twin3")),
 			new Part("InBoxFlagON_twin4", "InBoxFlagON_twin", ("num", 4), ("col", "InBoxFlagON_twin4")),
@@ -287,16 +272,9 @@ public static class Scenes
 		// ---- stage 12, the extra stages and the endings ----
 
 		["Stage_12"] = Parts(
-			Costumes("Click_Stage12", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
-			new Part("Click_Stage12", "Click_Stage12", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
-			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
-			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
-			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
-			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
+			Twins("Click_Stage12"),
 			new Part("InBoxFlag", "InBoxFlag"),
-			new Part("shrine", "InBoxFlagON_twin", ("num", 2)),
-			Hidden("taro_set"),
+			new Part("shrine", "InBoxFlagON_twin", ("num", 2), ("col", "shrine")),
 			Hidden("chara_homare"),
 			Hidden("stageclear")),
 
@@ -319,16 +297,9 @@ public static class Scenes
 			Hidden("stageclear2")),
 
 		["Click_StageEX3"] = Parts(
-			Costumes("Click_StageEX3", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
-			new Part("Click_StageEX3", "Click_StageEX3", ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
-			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
-			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
-			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
-			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
-			new Part("shrine1", "InBoxFlagON_twin", ("num", 1)),
-			new Part("shrine2", "InBoxFlagON_twin", ("num", 2)),
-			Hidden("taro_set"),
+			Twins("Click_StageEX3"),
+			new Part("shrine1", "InBoxFlagON_twin", ("num", 1), ("col", "shrine1")),
+			new Part("shrine2", "InBoxFlagON_twin", ("num", 2), ("col", "shrine2")),
 			Hidden("anotheropen"),
 			Hidden("stageclear")),
 
@@ -371,6 +342,24 @@ public static class Scenes
 		}
 		parts.Insert(0, new Part(controller, controller, values.ToArray()));
 		return parts.ToArray();
+	}
+
+	/// <summary>
+	/// A stage of two: Miko (`chara_miko2`, also the controller's `mainchara`) and Taro (`chara_taro2`), each
+	/// walked by the joystick on their `UIcamera2_*` and followed by the camera of their set, which CHANGE
+	/// swaps (Taro's starts hidden); the twelve costume slots, Miko's six then Taro's.
+	/// </summary>
+	static Part[] Twins(string controller)
+	{
+		return Parts(
+			Costumes(controller, null, "china_col", "cat_col", "combat_col", "sister_col", null,
+				null, "docter_col", null, "wait_col", null, null),
+			new Part(controller, controller, ("mainchara", "chara_miko2"), ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
+			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
+			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
+			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
+			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
+			Hidden("taro_set"));
 	}
 
 	/// <summary>
