@@ -7,7 +7,6 @@ public class ArchiveHintTests : MenuTest
 	public void GalleryOpensAnEntryClosesItAndGoesBack()
 	{
 		Start("stageselect");
-		Hidden(new[] { "arc01" });
 		Do("press Archive", "press Archive01");
 		Assert.False(Active("rogo"));
 		Assert.True(Active("arc01"));
@@ -57,10 +56,9 @@ public class ArchiveHintTests : MenuTest
 	{
 		string[] all = Fields<Click_Archive>("chara").Concat(Fields<Click_Archive>("mini")).ToArray();
 		Start("stageselect");
-		Hidden(all);
 		Set(flags);
 		Do("press Archive");
-		Assert.Equal(Names("", thumbnails), Shown(all));
+		Assert.Equal(Names("", "chara01 chara04 mini01 mini12 " + thumbnails), Shown(all)); // four the code never hides
 		NoErrors();
 	}
 
@@ -68,7 +66,6 @@ public class ArchiveHintTests : MenuTest
 	public void HintCornerOpensAHintClosesItAndGoesBack()
 	{
 		Start("stageselect");
-		Hidden(new[] { "hint_01", "charapic_face" });
 		Do("press Stage_hint", "press Select_OK", "press Archive01");
 		Assert.True(Active("hint_01"));
 		Assert.False(Active("hint_set"));
@@ -148,7 +145,6 @@ public class ArchiveHintTests : MenuTest
 	{
 		string[] all = Fields<Click_Hint>("hint").Where(b => !b.Contains('_')).ToArray();
 		Start("stageselect");
-		Hidden(all);
 		Set(flags);
 		Do("press Stage_hint", "press Select_OK");
 		Assert.Equal(Names("hint", buttons), Shown(all));

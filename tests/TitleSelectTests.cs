@@ -15,17 +15,6 @@ public abstract class MenuTest : GameTest
 			typeof(StageSaveFlag).GetField(f).SetValue(null, 1);
 	}
 
-	/// <summary>Objects the next scene holds hidden (locked icons, closed panels): made now, kept over the load.</summary>
-	protected static void Hidden(IEnumerable<string> names)
-	{
-		foreach (string n in names)
-		{
-			GameObject o = Engine.Placeholder(n);
-			UnityEngine.Object.DontDestroyOnLoad(o);
-			o.SetActive(false);
-		}
-	}
-
 	/// <summary>The names of a script's GameObject fields that start so.</summary>
 	protected static string[] Fields<T>(string prefix)
 	{
@@ -245,10 +234,9 @@ public class TitleSelectTests : MenuTest
 	{
 		string[] all = Fields<Click_Select>("stageicon_");
 		Start("Title");
-		Hidden(all);
 		Set(flags);
 		Do("press GAMESTART");
-		Assert.Equal(Names("stageicon_", icons), Shown(all));
+		Assert.Equal(Names("stageicon_", "01 " + icons), Shown(all)); // the first stage is always open
 		NoErrors();
 	}
 

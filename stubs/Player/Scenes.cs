@@ -99,6 +99,24 @@ public static class Scenes
 	/// </summary>
 	public static readonly Dictionary<string, Part[]> Layout = new Dictionary<string, Part[]>
 	{
+		// ---- menus ----
+
+		// The thumbnails that Click_Archive shows for the flags, and the entries its buttons open.
+		["Archive"] = Hidden(
+			"arc01", "arc02", "arc03", "arc04", "arc05", "arc06", "arc07", "arc08", "arc09", "arc10", "arc11",
+			"arc12", "arc_mini01", "arc_mini02", "arc_mini03", "arc_mini04", "arc_mini05", "arc_mini06",
+			"arc_mini07", "arc_mini08", "arc_mini09", "arc_mini10", "arc_mini11", "arc_mini12", "chara02",
+			"chara03", "chara05", "chara06", "chara07", "chara08", "chara09", "chara10", "chara11", "chara12",
+			"mini02", "mini03", "mini04", "mini05", "mini06", "mini07", "mini08", "mini09", "mini10", "mini11"),
+		// The hint buttons that Click_Hint shows for the flags, the hints they open and the portrait.
+		["Hint"] = Hidden(
+			"charapic_face", "hint01", "hint01sio", "hint02", "hint02if", "hint02sio", "hint03", "hint03if",
+			"hint04", "hint05", "hint05taro", "hint06", "hint06taro", "hint07", "hint07taro", "hint08",
+			"hint08taro", "hint09", "hint10", "hint11", "hint11sio", "hint12", "hint12sio", "hint_01",
+			"hint_01sio", "hint_02", "hint_02if", "hint_02sio", "hint_03", "hint_03if", "hint_04", "hint_05",
+			"hint_05taro", "hint_06", "hint_06taro", "hint_07", "hint_07taro", "hint_08", "hint_08taro",
+			"hint_09", "hint_10", "hint_11", "hint_11sio", "hint_12", "hint_12sio"),
+
 		// ---- stages 00 to 04 ----
 
 		["Stage_01"] = Parts(
@@ -257,17 +275,15 @@ public static class Scenes
 			Hidden("stageclear"), Hidden("stageclear2")),
 
 		// The icons that Click_Select only ever shows, each for its flag.
-		["stageselect"] = Parts(
-			Hidden("stageicon_00sio"), Hidden("stageicon_01if"), Hidden("stageicon_01sio"), Hidden("stageicon_02"),
-			Hidden("stageicon_02if"), Hidden("stageicon_02sio"), Hidden("stageicon_02ss"), Hidden("stageicon_03"),
-			Hidden("stageicon_03if"), Hidden("stageicon_03sio"), Hidden("stageicon_03sioline"), Hidden("stageicon_04"),
-			Hidden("stageicon_04ss"), Hidden("stageicon_05"), Hidden("stageicon_05taro"), Hidden("stageicon_06"),
-			Hidden("stageicon_06ss"), Hidden("stageicon_06taro"), Hidden("stageicon_06taross"), Hidden("stageicon_07"),
-			Hidden("stageicon_07taro"), Hidden("stageicon_08"), Hidden("stageicon_08badend"), Hidden("stageicon_08taro"),
-			Hidden("stageicon_08tarobadend"), Hidden("stageicon_09"), Hidden("stageicon_09ss"), Hidden("stageicon_10"),
-			Hidden("stageicon_10sio"), Hidden("stageicon_11"), Hidden("stageicon_11sio"), Hidden("stageicon_12"),
-			Hidden("stageicon_12sio"), Hidden("stageicon_ED01"), Hidden("stageicon_ED02"), Hidden("stageicon_ED03"),
-			Hidden("stageicon_EDif"), Hidden("stageicon_EX"), Hidden("stageicon_EX2")),
+		["stageselect"] = Hidden(
+			"stageicon_00sio", "stageicon_01if", "stageicon_01sio", "stageicon_02", "stageicon_02if",
+			"stageicon_02sio", "stageicon_02ss", "stageicon_03", "stageicon_03if", "stageicon_03sio",
+			"stageicon_03sioline", "stageicon_04", "stageicon_04ss", "stageicon_05", "stageicon_05taro",
+			"stageicon_06", "stageicon_06ss", "stageicon_06taro", "stageicon_06taross", "stageicon_07",
+			"stageicon_07taro", "stageicon_08", "stageicon_08badend", "stageicon_08taro",
+			"stageicon_08tarobadend", "stageicon_09", "stageicon_09ss", "stageicon_10", "stageicon_10sio",
+			"stageicon_11", "stageicon_11sio", "stageicon_12", "stageicon_12sio", "stageicon_ED01",
+			"stageicon_ED02", "stageicon_ED03", "stageicon_EDif", "stageicon_EX", "stageicon_EX2"),
 
 		// ---- stage 12, the extra stages and the endings ----
 
@@ -318,8 +334,8 @@ public static class Scenes
 		public bool Hidden { get; init; }
 	}
 
-	/// <summary>An object that the scene holds hidden until the code shows it.</summary>
-	static Part Hidden(string name) { return new Part(name, null) { Hidden = true }; }
+	/// <summary>Objects that the scene holds hidden until the code shows them.</summary>
+	static Part[] Hidden(params string[] names) { return names.Select(name => new Part(name, null) { Hidden = true }).ToArray(); }
 
 	static Part[] Parts(params object[] parts)
 	{
@@ -338,7 +354,7 @@ public static class Scenes
 		{
 			string name = colliders[slot] ?? "action_col[" + slot + "]";
 			values.Add(("action_col[" + slot + "]", name));
-			parts.Add(Hidden(name));
+			parts.AddRange(Hidden(name));
 		}
 		parts.Insert(0, new Part(controller, controller, values.ToArray()));
 		return parts.ToArray();
