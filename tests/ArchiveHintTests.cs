@@ -23,7 +23,6 @@ public class ArchiveHintTests : MenuTest
 	{
 		string[] panels = Fields<Click_Archive>("arc_mini").Concat(Fields<Click_Archive>("arc").Where(p => !p.StartsWith("arc_"))).ToArray();
 		Start("Archive");
-		foreach (string p in panels) Obj(p).SetActive(false);
 		for (int i = 0; i < panels.Length; i++)
 		{
 			Do("press " + panels[i].Replace("arc", "Archive"));
@@ -106,7 +105,6 @@ public class ArchiveHintTests : MenuTest
 	{
 		string[] panels = Fields<Click_Hint>("hint_").Where(p => p != "hint_set").ToArray();
 		Start("Hint");
-		foreach (string p in panels.Append("charapic_face")) Obj(p).SetActive(false);
 		Do("press Archive" + hint);
 		Assert.Equal(new[] { "hint_" + hint }, Shown(panels));
 		Assert.False(Active("hint_set"));

@@ -367,13 +367,11 @@ public class GachaArchiveTests : GachaTest
 {
 	/// <summary>
 	/// The scene "Gacya_archive" holds the newer script and the older one shares its name, so each is
-	/// built afresh on object "book", its icons hidden as the scene holds them, and Start then shows the owned ones.
+	/// built afresh on object "book"; Start then shows the owned icons, which the scene holds hidden.
 	/// </summary>
 	static void Book(Type script)
 	{
 		Obj("Gacya_archive_new").SetActive(false);
-		Obj("icon[5]").SetActive(false);
-		Obj("icon[6]").SetActive(false);
 		Engine.Placeholder("book").AddComponent(script);
 	}
 

@@ -79,7 +79,6 @@ public class TitleSelectTests : MenuTest
 	public void ChapterButtonAndOkLoadTheChapter()
 	{
 		Start("stageselect");
-		Obj("stagemessage").SetActive(false);
 		Do("press Stage_01");
 		Assert.True(Active("stagemessage"));
 		Assert.Equal("ステージ01\n   「はじまりの電車」", Text("stagetext"));
@@ -145,7 +144,6 @@ public class TitleSelectTests : MenuTest
 	public void CodesWithoutABranchLoadNothing(string button)
 	{
 		Start("stageselect");
-		Obj("stagemessage").SetActive(false);
 		Do("press " + button, "press Select_OK");
 		Assert.True(Active("stagemessage"));
 		Assert.Empty(Levels);

@@ -101,6 +101,16 @@ public static class Scenes
 	{
 		// ---- menus ----
 
+		// The icons that Click_Select only ever shows, each for its flag, and the chapter dialog.
+		["stageselect"] = Hidden("stagemessage",
+			"stageicon_00sio", "stageicon_01if", "stageicon_01sio", "stageicon_02", "stageicon_02if",
+			"stageicon_02sio", "stageicon_02ss", "stageicon_03", "stageicon_03if", "stageicon_03sio",
+			"stageicon_03sioline", "stageicon_04", "stageicon_04ss", "stageicon_05", "stageicon_05taro",
+			"stageicon_06", "stageicon_06ss", "stageicon_06taro", "stageicon_06taross", "stageicon_07",
+			"stageicon_07taro", "stageicon_08", "stageicon_08badend", "stageicon_08taro",
+			"stageicon_08tarobadend", "stageicon_09", "stageicon_09ss", "stageicon_10", "stageicon_10sio",
+			"stageicon_11", "stageicon_11sio", "stageicon_12", "stageicon_12sio", "stageicon_ED01",
+			"stageicon_ED02", "stageicon_ED03", "stageicon_EDif", "stageicon_EX", "stageicon_EX2"),
 		// The thumbnails that Click_Archive shows for the flags, and the entries its buttons open.
 		["Archive"] = Hidden(
 			"arc01", "arc02", "arc03", "arc04", "arc05", "arc06", "arc07", "arc08", "arc09", "arc10", "arc11",
@@ -116,6 +126,9 @@ public static class Scenes
 			"hint_01sio", "hint_02", "hint_02if", "hint_02sio", "hint_03", "hint_03if", "hint_04", "hint_05",
 			"hint_05taro", "hint_06", "hint_06taro", "hint_07", "hint_07taro", "hint_08", "hint_08taro",
 			"hint_09", "hint_10", "hint_11", "hint_11sio", "hint_12", "hint_12sio"),
+
+		// The collection's icons, each shown once its capsule is owned.
+		["Gacya_archive"] = Hidden(Enumerable.Range(1, 65).Select(i => "icon[" + i + "]").ToArray()),
 
 		// ---- stages 00 to 04 ----
 
@@ -273,17 +286,6 @@ public static class Scenes
 		["Click_Stage11old"] = Parts(
 			Walker("UIcamera2", "puniCon", "Click_Stage11old", "chara_miko"),
 			Hidden("stageclear"), Hidden("stageclear2")),
-
-		// The icons that Click_Select only ever shows, each for its flag.
-		["stageselect"] = Hidden(
-			"stageicon_00sio", "stageicon_01if", "stageicon_01sio", "stageicon_02", "stageicon_02if",
-			"stageicon_02sio", "stageicon_02ss", "stageicon_03", "stageicon_03if", "stageicon_03sio",
-			"stageicon_03sioline", "stageicon_04", "stageicon_04ss", "stageicon_05", "stageicon_05taro",
-			"stageicon_06", "stageicon_06ss", "stageicon_06taro", "stageicon_06taross", "stageicon_07",
-			"stageicon_07taro", "stageicon_08", "stageicon_08badend", "stageicon_08taro",
-			"stageicon_08tarobadend", "stageicon_09", "stageicon_09ss", "stageicon_10", "stageicon_10sio",
-			"stageicon_11", "stageicon_11sio", "stageicon_12", "stageicon_12sio", "stageicon_ED01",
-			"stageicon_ED02", "stageicon_ED03", "stageicon_EDif", "stageicon_EX", "stageicon_EX2"),
 
 		// ---- stage 12, the extra stages and the endings ----
 
