@@ -114,6 +114,78 @@ public static class Scenes
 		// ---- stage 12, the extra stages and the endings ----
 
 		// ---- helpers started by their class name ----
+		["Warpgate"] = Parts(
+			new Part("Warpgate", "Warpgate", ("chara", "chara_miko2"), ("chara1", "chara_taro2"), ("chara2", "chara_neo"), ("chara3", "chara_minami"),
+				("warp", new Vector3(3, 0, 7)))),
+		["Warpgate_frend"] = Parts(
+			new Part("Warpgate_frend", "Warpgate_frend", ("chara", "chara_miko2"), ("chara1", "chara_taro2"), ("chara2", "chara_neo"), ("chara3", "chara_minami"),
+				("warp", new Vector3(1, 0, 0)), ("warp2", new Vector3(2, 0, 0)))),
+		["Warpgate_minami"] = Parts(
+			new Part("Warpgate_minami", "Warpgate_minami", ("chara", "chara_miko"), ("chara2", "chara_minami"), ("warp", new Vector3(1, 0, 0)))),
+		["Warpgate_gacya"] = Parts(
+			new Part("Warpgate_gacya", "Warpgate_gacya", ("chara", "chara_miko"), ("warp", new Vector3(1, 0, 0)))),
+		["Warpgate_vol"] = Parts(
+			new Part("Warpgate_vol", "Warpgate_vol", ("chara", "chara_miko2"), ("warp", new Vector3(1, 0, 0)), ("warp2", new Vector3(2, 0, 0)))),
+		["Warpgate_dark_in"] = Parts(
+			new Part("Warpgate_dark_in", "Warpgate_dark_in", ("warp", new Vector3(4, 0, 0))),
+			Hidden("darkout")),
+		["Warpgate_dark_out"] = Parts(
+			new Part("Warpgate_dark_out", "Warpgate_dark_out", ("warp", new Vector3(4, 0, 0)))),
+		["Warpstop"] = Parts(
+			new Part("Warpstop", "Warpstop", ("mainchara", "chara_miko2"), ("warp", new Vector3(5, 0, 2))),
+			Hidden("fadein")),
+		["Warpstop_out"] = Parts(
+			new Part("Warpstop_out", "Warpstop_out", ("mainchara", "chara_miko"), ("warp", new Vector3(6, 0, 0)))),
+		["Warpstop_out_minami"] = Parts(
+			new Part("Warpstop_out_minami", "Warpstop_out_minami", ("mainchara", "chara_miko"), ("mainchara2", "chara_minami"), ("warp", new Vector3(6, 0, 0)))),
+		["Warpstop_minami"] = Parts(
+			new Part("Warpstop_minami", "Warpstop_minami", ("mainchara", "chara_miko"), ("mainchara2", "chara_minami"), ("warp", new Vector3(6, 0, 0)))),
+		["Warpstop_minamitrap"] = Parts(
+			new Part("Warpstop_minamitrap", "Warpstop_minamitrap", ("mainchara", "chara_miko"), ("mainchara2", "chara_minami"), ("warp", new Vector3(6, 0, 0)))),
+		["Warpstop_string"] = Parts(
+			new Part("Warpstop_string", "Warpstop_string", ("mainchara", "chara_miko2"), ("mainchara2", "chara_taro2"), ("mainchara3", "chara_neo"),
+				("warp", new Vector3(6, 0, 0)), ("serifu", "line 1"), ("serifu2", "line 2"), ("serifu3", "line 3"))),
+		["Warpstop_string1"] = Parts(
+			new Part("Warpstop_string1", "Warpstop_string1", ("mainchara", "chara_miko2"), ("mainchara2", "chara_taro2"), ("mainchara3", "chara_neo"),
+				("warp", new Vector3(6, 0, 0)), ("serifu", "line 1"), ("serifu2", "line 2"), ("serifu3", "line 3"))),
+		["Warpstop_out1"] = Parts(
+			new Part("Warpstop_out1", "Warpstop_out1", ("mainchara", "chara_miko")),
+			Hidden("stageclear")),
+		["WarpGameover"] = Parts(
+			new Part("WarpGameover", "WarpGameover", ("mainchara", "chara_miko")),
+			Hidden("gameover")),
+		["WarpGameover1"] = Parts(
+			new Part("WarpGameover1", "WarpGameover1", ("mainchara", "chara_miko")),
+			Hidden("door"),
+			Hidden("gameover")),
+		["InBoxFlagON_sio"] = Parts(new Part("InBoxFlagON_sio", "InBoxFlagON_sio", ("num", 1))),
+		["InBoxFlagON_twin"] = Parts(new Part("InBoxFlagON_twin", "InBoxFlagON_twin", ("num", 3))),
+		["InBoxTrue"] = Parts(Hidden("cube")),
+		["InBoxWhite"] = Parts(Hidden("cube")),
+		["InBoxFlagGhost"] = Parts(Hidden("ghost")),
+		["WoodBox_flag"] = Parts(Hidden("flag")),
+		["WoodBox_sister"] = Parts(Hidden("flag")),
+		["WoodBox_kickspeak"] = Parts(Hidden("speak")),
+		["WoodMan_wolf"] = Parts(Hidden("flagon")),
+		["Shine_on"] = Parts(
+			new Part("Shine_on", "Shine_on", ("chara", "chara_miko2")),
+			Hidden("shine")),
+		["darkroom"] = Parts(Hidden("black")),
+		["Wardopen"] = Parts(Hidden("itempic")),
+		["WoodBox_flower"] = Parts(new Part("WoodBox_flower", "WoodBox_flower", ("flagnum", 7), ("flagnum0", 0))),
+		["WoodBox_move2"] = Parts(new Part("WoodBox_move2", "WoodBox_move2", ("move", new Vector3(1, 2, 3)))),
+		["WoodBox_sister2"] = Parts(Hidden("fadein2")),
+		["Texchange_docter"] = Parts(new Part("Texchange_docter", "Texchange_docter", ("val", 1))),
+		["Rididbody_on_twin"] = Parts(new Part("Rididbody_on_twin", "Rididbody_on_twin", ("num", 7))),
+		["CharaCamera"] = Parts(
+			new Part("CharaCamera", "CharaCamera", ("chaPnt", "mainChar")),
+			new Part("camera1", "CharaCamera1", ("chaPnt", "mainChar")),
+			new Part("UIcamera2", "puniCon")),
+		["DestroyAtTime"] = Parts(new Part("DestroyAtTime", "DestroyAtTime", ("destroyTime", 1))),
+		["DisableAtTime"] = Parts(new Part("DisableAtTime", "DisableAtTime", ("disableTime", 1))),
+		["EnableTargetAtTime"] = Parts(
+			new Part("EnableTargetAtTime", "EnableTargetAtTime", ("enableTime", 1)),
+			Hidden("target")),
 
 	};
 
