@@ -14,19 +14,8 @@ public partial class HelperTests : GameTest
 		Do("wait 0.1");
 	}
 
-	/// <summary>An empty scene holding only the helper on its own object, which has what it asks for (renderer, rigidbody).</summary>
-	Component Alone(string script)
-	{
-		Begin("Splash");
-		Component helper = Engine.Placeholder(script).AddComponent(typeof(Title).Assembly.GetType(script));
-		Do("wait 0.1");
-		return helper;
-	}
-
 	/// <summary>The first script of the scene, when the scene is the helper's class name.</summary>
 	static Component Helper(string script) { return Obj(script).GetComponent(script); }
-
-	static void Set(Component script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
 
 	static object Get(Component script, string field) { return script.GetType().GetField(field).GetValue(script); }
 

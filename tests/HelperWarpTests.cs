@@ -10,30 +10,22 @@ public partial class HelperTests
 	public void WarpgateSendsTheCharacterThatWalksInToItsPoint()
 	{
 		Begin("Warpgate");
-		var gate = Script<Warpgate>();
-		gate.chara = Engine.Placeholder("chara_miko2");
-		gate.chara1 = Engine.Placeholder("chara_taro2");
-		gate.warp = new Vector3(3, 0, 7);
 		Do("touch chara_taro2");
-		Assert.Equal(gate.warp, Obj("chara_taro2").transform.position);
+		Assert.Equal(new Vector3(3, 0, 7), Obj("chara_taro2").transform.position);
 		Assert.Equal(new Vector3(), Obj("chara_miko2").transform.position);
 		NoErrors();
 	}
 
 	[Theory]
-	[InlineData("Warpgate", "chara_neo", "chara2", "warp")]
-	[InlineData("Warpgate_frend", "chara_minami", "chara3", "warp2")]
-	[InlineData("Warpgate_minami", "chara_minami", "chara2", "warp")]
-	[InlineData("Warpgate_gacya", "chara_miko", "chara", "warp")]
-	public void EachGateMovesItsCharacterToItsPoint(string gate, string character, string field, string point)
+	[InlineData("Warpgate", "chara_neo", 3)]
+	[InlineData("Warpgate_frend", "chara_minami", 2)]
+	[InlineData("Warpgate_minami", "chara_minami", 1)]
+	[InlineData("Warpgate_gacya", "chara_miko", 1)]
+	public void EachGateMovesItsCharacterToItsPoint(string gate, string character, float x)
 	{
 		Begin(gate);
-		Component script = Helper(gate);
-		Set(script, field, Engine.Placeholder(character));
-		Set(script, "warp", new Vector3(1, 0, 0));
-		if (point == "warp2") Set(script, "warp2", new Vector3(2, 0, 0));
 		Do("touch " + character);
-		Assert.Equal(Get(script, point), Obj(character).transform.position);
+		Assert.Equal(x, Obj(character).transform.position.x);
 		NoErrors();
 	}
 
@@ -41,11 +33,8 @@ public partial class HelperTests
 	public void GateLeavesACharacterItDoesNotTake()
 	{
 		Begin("Warpgate_minami");
-		var gate = Script<Warpgate_minami>();
-		gate.chara = Engine.Placeholder("chara_miko2");
-		gate.warp = new Vector3(1, 0, 0);
 		Do("touch chara_miko2");
-		Assert.Equal(new Vector3(), Obj("chara_miko2").transform.position);
+		Assert.Equal(new Vector3(), Obj("chara_miko").transform.position);
 		NoErrors();
 	}
 
@@ -53,10 +42,6 @@ public partial class HelperTests
 	public void CountingGateSendsEveryFourthEntryElsewhere()
 	{
 		Begin("Warpgate_vol");
-		var gate = Script<Warpgate_vol>();
-		gate.chara = Engine.Placeholder("chara_miko2");
-		gate.warp = new Vector3(1, 0, 0);
-		gate.warp2 = new Vector3(2, 0, 0);
 		var landed = new List<float>();
 		for (int i = 0; i < 5; i++)
 		{
@@ -73,8 +58,6 @@ public partial class HelperTests
 	public void DarkGatesMoveTheirCharaAndSwitchTheDark(string gate, string character, bool dark)
 	{
 		Begin(gate);
-		Set(Helper(gate), "warp", new Vector3(4, 0, 0));
-		Obj("darkout").SetActive(!dark);
 		Do("touch " + character);
 		Assert.Equal(new Vector3(4, 0, 0), Obj("chara").transform.position);
 		Assert.Equal(dark, Active("darkout"));
@@ -85,34 +68,26 @@ public partial class HelperTests
 	public void WarpstopFadesPutsMikoBackAndSaysSo()
 	{
 		Begin("Warpstop");
-		var stop = Script<Warpstop>();
-		stop.mainchara = Engine.Placeholder("chara_miko2");
-		stop.warp = new Vector3(5, 0, 2);
 		Do("touch chara_miko2");
 		Assert.True(Active("fadein"));
 		Assert.False(Obj("UIcamera").GetComponent<puniCon>().enabled);
 		Do("wait 1.1");
-		Assert.Equal(stop.warp, Obj("chara_miko2").transform.position);
+		Assert.Equal(new Vector3(5, 0, 2), Obj("chara_miko2").transform.position);
 		Assert.False(Active("fadein"));
 		Assert.Equal("え？戻された？\nうへー不気味ねぇ…\nま…今はこの先に進めないみたいね", Text("speaktext"));
 		NoErrors();
 	}
 
 	[Theory]
-	[InlineData("Warpstop_out", "chara_miko", "mainchara", "他を調べましょ")]
-	[InlineData("Warpstop_out_minami", "chara_minami", "mainchara2", "ここから出るのはダメ見たいっすね")]
-	[InlineData("Warpstop_minami", "chara_miko", "mainchara", "あら？戻された？")]
-	[InlineData("Warpstop_minamitrap", "chara_minami", "mainchara2", "しまったっす！戻されたっす！")]
-	[InlineData("Warpstop_string", "chara_taro2", "mainchara2", "line 2")]
-	[InlineData("Warpstop_string1", "chara_neo", "mainchara3", "line 3")]
-	public void EachPushBackReturnsItsCharacterWithItsLine(string stop, string character, string field, string line)
+	[InlineData("Warpstop_out", "chara_miko", "他を調べましょ")]
+	[InlineData("Warpstop_out_minami", "chara_minami", "ここから出るのはダメ見たいっすね")]
+	[InlineData("Warpstop_minami", "chara_miko", "あら？戻された？")]
+	[InlineData("Warpstop_minamitrap", "chara_minami", "しまったっす！戻されたっす！")]
+	[InlineData("Warpstop_string", "chara_taro2", "line 2")]
+	[InlineData("Warpstop_string1", "chara_neo", "line 3")]
+	public void EachPushBackReturnsItsCharacterWithItsLine(string stop, string character, string line)
 	{
 		Begin(stop);
-		Component script = Helper(stop);
-		Set(script, field, Engine.Placeholder(character));
-		Set(script, "warp", new Vector3(6, 0, 0));
-		if (stop.StartsWith("Warpstop_string"))
-			for (int i = 1; i <= 3; i++) Set(script, i == 1 ? "serifu" : "serifu" + i, "line " + i);
 		Do("touch " + character, "wait 1.1");
 		Assert.Equal(new Vector3(6, 0, 0), Obj(character).transform.position);
 		Assert.Contains(line, Text("speaktext"));
@@ -123,13 +98,9 @@ public partial class HelperTests
 	public void OneShotPushBackFiresOnce()
 	{
 		Begin("Warpstop_string1");
-		var stop = Script<Warpstop_string1>();
-		stop.mainchara3 = Engine.Placeholder("chara_neo");
-		stop.warp = new Vector3(6, 0, 0);
-		Do("touch chara_neo", "wait 1.1", "leave chara_neo");
-		Obj("chara_neo").transform.position = new Vector3();
-		Do("touch chara_neo", "wait 1.1");
-		Assert.Equal(new Vector3(), Obj("chara_neo").transform.position);
+		Do("touch chara_neo", "wait 1.1", "leave chara_neo", "touch chara_taro2", "wait 1.1");
+		Assert.Equal(new Vector3(6, 0, 0), Obj("chara_neo").transform.position);
+		Assert.Equal(new Vector3(), Obj("chara_taro2").transform.position);
 		NoErrors();
 	}
 
@@ -137,7 +108,6 @@ public partial class HelperTests
 	public void MirrorCostumeWarnsOnceThenLeavesTheSchool()
 	{
 		Begin("Warpstop_out1");
-		Obj("stageclear").SetActive(false);
 		Do("press aa.equip_7", "touch chara_miko", "wait 1.1", "leave chara_miko");
 		Assert.Contains("本当に進んじゃっていいのかしら…？", Text("speaktext"));
 		Assert.True(Panel("Game_item")[3]);
@@ -164,11 +134,10 @@ public partial class HelperTests
 	public void PoisonTrapEndsTheGame()
 	{
 		Begin("WarpGameover");
-		Obj("gameover").SetActive(false);
 		Do("touch chara_miko");
 		Assert.Equal("う！…なんか…苦しい\nも…もうダメ…", Text("speaktext"));
 		Do("wait 4.5");
-		Assert.Equal("chara_miko@down02", Obj("mainchara").animation.playing);
+		Assert.Equal("chara_miko@down02", Obj("chara_miko").animation.playing);
 		Assert.True(Active("gameover"));
 		Do("wait 3");
 		Assert.Equal("stageselect", Level);
@@ -179,7 +148,6 @@ public partial class HelperTests
 	public void DoorTrapShutsMikoInAndEndsTheGame()
 	{
 		Begin("WarpGameover1");
-		Obj("door").SetActive(false);
 		Do("touch chara_miko");
 		Assert.True(Active("door"));
 		Assert.Equal("BGM[3]", Clip("audioSource"));

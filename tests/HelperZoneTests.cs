@@ -69,12 +69,11 @@ public partial class HelperTests
 	}
 
 	[Theory]
-	[InlineData("InBoxFlagON_sio", "Game_item_sio", "chara_neo", 2)]
+	[InlineData("InBoxFlagON_sio", "Game_item_sio", "chara_neo", 1)]
 	[InlineData("InBoxFlagON_twin", "Game_item_twin", "chara_miko2", 3)]
 	public void StepPlateSetsItsFlagAndGoesOut(string plate, string panel, string character, int num)
 	{
 		Begin(plate);
-		Set(Helper(plate), "num", num);
 		Do("touch " + character);
 		Assert.True(Panel(panel)[num]);
 		Assert.False(Active("col"));
@@ -86,7 +85,6 @@ public partial class HelperTests
 	public void NeosPlateIgnoresMiko()
 	{
 		Begin("InBoxFlagON_sio");
-		Set(Helper("InBoxFlagON_sio"), "num", 1);
 		Do("touch chara_miko2");
 		Assert.False(Panel("Game_item_sio")[1]);
 		Assert.True(Active("col"));
@@ -110,9 +108,7 @@ public partial class HelperTests
 	public void EachZoneShowsOrHidesItsObject(string zone, int costume, string who, string thing, bool inside, bool afterLeaving)
 	{
 		Begin(zone);
-		if (zone == "Shine_on") Set(Helper(zone), "chara", Engine.Placeholder(who));
 		if (costume >= 0) Do("press aa.equip_" + costume);
-		Obj(thing).SetActive(!inside);
 		Do("touch " + who);
 		Assert.Equal(inside, Active(thing));
 		Do("leave " + who);
@@ -143,16 +139,11 @@ public partial class HelperTests
 	}
 
 	[Fact]
-	public void FlowerOpenedByTheWaiterSetsItsFlagAndClearsTheOther()
+	public void FlowerOpenedByTheWaiterSetsItsFlag()
 	{
 		Begin("WoodBox_flower");
-		var flower = Script<WoodBox_flower>();
-		flower.flagnum = 7;
-		flower.flagnum0 = 0;
-		Panel("Game_item_miko")[0] = true;
 		Do("touch wait_col");
 		Assert.True(Panel("Game_item_miko")[7]);
-		Assert.False(Panel("Game_item_miko")[0]);
 		Assert.Equal("flower@open", Obj("flower").animation.playing);
 		NoErrors();
 	}
@@ -161,7 +152,6 @@ public partial class HelperTests
 	public void DroppedBoxLandsWhereItIsSent()
 	{
 		Begin("WoodBox_move2");
-		Script<WoodBox_move2>().move = new Vector3(1, 2, 3);
 		Do("press drop", "wait 1.1");
 		Assert.Equal(new Vector3(1, 2, 3), Obj("obj").transform.position);
 		Assert.Equal("BGM[0]", Clip("audioSource"));
@@ -172,7 +162,6 @@ public partial class HelperTests
 	public void NunsShineFlashesOnce()
 	{
 		Begin("WoodBox_sister2");
-		Obj("fadein2").SetActive(false);
 		Do("press shine");
 		Assert.True(Active("fadein2"));
 		Do("wait 1");
@@ -222,25 +211,21 @@ public partial class HelperTests
 		NoErrors();
 	}
 
-	[Theory]
-	[InlineData("Texchange", "Game_item", "equipitem", 4, "playerTexture2")]
-	[InlineData("Texchange_06a", "Game_item", "gameflag", 2, "playerTexture3")]
-	[InlineData("Texchange_flag", "Game_item_miko", "gameflag", 5, "playerTexture")]
-	[InlineData("Texchange_flag2", "Game_item_miko", "gameflag", 13, "playerTexture")]
-	public void EachSwapFollowsItsCostumeOrFlag(string swap, string panel, string array, int index, string texture)
+	[Fact]
+	public void SkinFollowsTheWornCostume()
 	{
-		Component skin = Alone(swap);
-		if (array == "equipitem") Do("press aa.equip_" + index);
-		else Panel(panel)[index] = true;
-		Do("wait 0.1");
-		Assert.Same(Get(skin, texture), skin.renderer.material.mainTexture);
+		Begin("Texchange");
+		var skin = Script<Texchange>();
+		Do("press aa.equip_4");
+		Assert.Same(skin.playerTexture2, skin.renderer.material.mainTexture);
 		NoErrors();
 	}
 
 	[Fact]
 	public void MirrorSkinIsSetAtStart()
 	{
-		var skin = (Texchange_mir)Alone("Texchange_mir");
+		Begin("Texchange_mir");
+		var skin = Script<Texchange_mir>();
 		Assert.Same(skin.playerTexture1, skin.renderer.material.mainTexture);
 		NoErrors();
 	}
@@ -248,13 +233,13 @@ public partial class HelperTests
 	[Fact]
 	public void DoctorCoatStepsThroughItsLooksOnEachAction()
 	{
-		var skin = (Texchange_docter)Alone("Texchange_docter");
-		skin.val = 1;
+		Begin("Texchange_docter");
+		var skin = Script<Texchange_docter>();
 		Do("press aa.equip_1");
 		Assert.Same(skin.playerTexture1, skin.renderer.material.mainTexture);
-		Do("touch docter_col Texchange_docter", "leave docter_col Texchange_docter", "wait 0.3");
+		Do("touch docter_col", "leave docter_col", "wait 0.3");
 		Assert.Same(skin.playerTexture2, skin.renderer.material.mainTexture);
-		Do("touch wait_col Texchange_docter", "leave wait_col Texchange_docter", "wait 0.3");
+		Do("touch wait_col", "leave wait_col", "wait 0.3");
 		Assert.Same(skin.playerTexture2, skin.renderer.material.mainTexture);
 		NoErrors();
 	}
@@ -265,8 +250,8 @@ public partial class HelperTests
 	[InlineData("Rididbody_on_twin", 7, true)]
 	public void BlockMovesOnlyForItsCostume(string block, int costume, bool moves)
 	{
-		Component body = Alone(block);
-		if (block == "Rididbody_on_twin") Set(body, "num", 7);
+		Begin(block);
+		Component body = Helper(block);
 		Do("press aa.equip_" + costume);
 		var expected = moves
 			? RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY

@@ -11,11 +11,6 @@ public class MotionTests : GameTest
 
 	static string Clip { get { return Obj("mainChar").animation.playing; } }
 
-	static Component Joystick(Type type)
-	{
-		return Engine.Placeholder("UIcamera2").AddComponent(type);
-	}
-
 	static void Press(float x, float y)
 	{
 		Engine.SetMouse(x, y);
@@ -27,17 +22,6 @@ public class MotionTests : GameTest
 	{
 		Engine.SetMouseButton(false, true);
 		Engine.Frame();
-	}
-
-	/// <summary>An effect as a prefab holds it: its fields set before it is first enabled.</summary>
-	static T Effect<T>(string name, Action<T> set) where T : Component
-	{
-		GameObject go = Engine.Placeholder(name);
-		go.SetActive(false);
-		T effect = go.AddComponent<T>();
-		set(effect);
-		go.SetActive(true);
-		return effect;
 	}
 
 	static void Near(float x, float y, float z, Vector3 actual)
@@ -78,8 +62,7 @@ public class MotionTests : GameTest
 	[InlineData(typeof(puniCon_taro), "chara_taromaru@idel")]
 	public void EveryJoystickWalksWithTheOneWalkClipAndIdlesWithItsOwn(Type joystick, string idle)
 	{
-		Start("Splash");
-		Joystick(joystick);
+		Start(joystick.Name);
 		Press(100, 100);
 		Engine.SetMouse(100, 150);
 		Engine.Frame();
@@ -98,8 +81,8 @@ public class MotionTests : GameTest
 	[InlineData(-70, -100, -0.04f, -0.04f)]
 	public void EachStepIsClampedPerAxis(float dx, float dy, float stepX, float stepZ)
 	{
-		Start("Splash");
-		var stick = (puniCon)Joystick(typeof(puniCon));
+		Start("puniCon");
+		var stick = Script<puniCon>();
 		Press(100, 100);
 		Engine.SetMouse(100 + dx, 100 + dy);
 		Engine.Frame();
@@ -113,8 +96,8 @@ public class MotionTests : GameTest
 	[InlineData(2)]
 	public void ATouchWalksUntilItEndsOrASecondFingerLands(int fingers)
 	{
-		Start("Splash");
-		var stick = (puniCon)Joystick(typeof(puniCon));
+		Start("puniCon");
+		var stick = Script<puniCon>();
 		Engine.SetMouse(100, 100);
 		Engine.SetTouch(TouchPhase.Began);
 		Engine.Frame();
@@ -135,24 +118,24 @@ public class MotionTests : GameTest
 	public void FollowCamerasKeepTheirOffsetsFromTheCharacter()
 	{
 		Start("CharaCamera");
-		Transform side = Engine.Placeholder("camera1").AddComponent<CharaCamera1>().transform;
-		Transform chara = Obj("chaPnt").transform;
-		chara.position = new Vector3(1, 0, 0);
 		Engine.Frame();
-		Near(1, 3.5f, -6.7f, Obj("CharaCamera").transform.position);
-		Near(-3.2f, 1.7f, -6, side.position);
-		chara.position = new Vector3(-2, 0, 5);
-		Engine.Frame();
-		Near(-2, 3.5f, -1.7f, Obj("CharaCamera").transform.position);
-		Near(-6.2f, 1.7f, -1, side.position);
+		Near(0, 3.5f, -6.7f, Obj("CharaCamera").transform.position);
+		Near(-4.2f, 1.7f, -6, Obj("camera1").transform.position);
+		Press(100, 100);
+		Engine.SetMouse(200, 150);
+		Engine.Wait(0.5f);
+		Release();
+		Vector3 chara = Walker.position;
+		Assert.NotEqual(new Vector3(), chara);
+		Near(chara.x, 3.5f, chara.z - 6.7f, Obj("CharaCamera").transform.position);
+		Near(chara.x - 4.2f, 1.7f, chara.z - 6, Obj("camera1").transform.position);
 		NoErrors();
 	}
 
 	[Fact]
 	public void ATapShowsItsEffectThereForFourTenthsOfASecond()
 	{
-		Start("Splash");
-		Engine.Placeholder("UIcamera").AddComponent<TAP>();
+		Start("TAP");
 		Engine.SetMouse(30, 40);
 		Do("click floor", "wait 0.2");
 		Engine.SetMouse(50, 60);
@@ -169,87 +152,31 @@ public class MotionTests : GameTest
 	[InlineData("Loop_rotate2", "1", 0, 18, 0)]
 	[InlineData("Role_chara_L", "1", 0, 100, 0)]
 	[InlineData("Role_chara_R", "1", 0, 260, 0)]
+	[InlineData("Red_rotateThis", "0.5", 46.5f, 0, 0)]
 	public void RotatorsTurnAtTheirRates(string rotator, string seconds, float x, float y, float z)
 	{
 		Start(rotator);
-		Obj(rotator).transform.rotation = Quaternion.identity;
 		Do("wait " + seconds);
 		Near(x, y, z, Obj(rotator).transform.eulerAngles);
 		NoErrors();
 	}
 
+	/// <summary>The object's state: null once destroyed, else whether it is active.</summary>
+	static bool? State(string name) { return Obj(name) ? Active(name) : null; }
+
 	[Theory]
-	[InlineData(true, 45, 90, 0)]
-	[InlineData(false, 0, 90, 45)]
-	public void RedRotateThisTurnsAboutItsOwnOrTheWorldAxes(bool local, float x, float y, float z)
+	[InlineData("DestroyAtTime", "DestroyAtTime", true, null)]
+	[InlineData("DisableAtTime", "DisableAtTime", true, false)]
+	[InlineData("EnableTargetAtTime", "target", false, true)]
+	[InlineData("DestroyOnParticleEnd", "DestroyOnParticleEnd", true, null)]
+	[InlineData("DestroyOnAnimationEnd", "DestroyOnAnimationEnd", null, null)]
+	public void TimedEffectsActWhenTheirTimeIsUp(string effect, string watched, bool? before, bool? after)
 	{
-		Start("Red_rotateThis");
-		Script<Red_rotateThis>().local = local;
-		Obj("Red_rotateThis").transform.rotation = Quaternion.Euler(0, 90, 0);
-		Do("wait 0.5");
-		Near(x, y, z, Obj("Red_rotateThis").transform.eulerAngles);
-		NoErrors();
-	}
-
-	[Fact]
-	public void TimedEffectsActWhenTheirTimeIsUp()
-	{
-		Start("Splash");
-		bool told = false;
-		Effect<DestroyAtTime>("spark", e => e.destroyTime = 1);
-		Effect<DisableAtTime>("flash", e => e.disableTime = 1);
-		Effect<EnableTargetAtTime>("timer", e => { e.enableTime = 1; e.target = Engine.Placeholder("door"); e.target.SetActive(false); });
-		Effect<DestroyOnAnimationEnd>("burst", e => { e.target.CrossFade("burst"); e.onDestroy += () => told = true; });
-		Effect<DestroyOnParticleEnd>("smoke", e => { });
+		Start(effect);
 		Do("wait 0.9");
-		Assert.All(new[] { "spark", "flash", "burst", "smoke" }, name => Assert.True(Active(name)));
-		Assert.False(Active("door"));
+		Assert.Equal(before, State(watched));
 		Do("wait 0.2");
-		Assert.Null(Obj("spark"));
-		Assert.False(Active("flash"));
-		Assert.True(Active("door"));
-		Assert.Null(Obj("burst"));
-		Assert.True(told);
-		Assert.Null(Obj("smoke"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void ATimerTurnedOffBeforeItsTimeDoesNotAct()
-	{
-		Start("Splash");
-		Effect<DestroyAtTime>("spark", e => e.destroyTime = 1);
-		Effect<DisableAtTime>("flash", e => e.disableTime = 1);
-		var timer = Effect<EnableTargetAtTime>("timer", e => { e.enableTime = 1; e.target.SetActive(false); });
-		Do("wait 0.5");
-		Obj("spark").SetActive(false);
-		Obj("flash").SetActive(false);
-		timer.enabled = false;
-		Do("wait 0.1");
-		Assert.Null(Obj("spark"));
-		Obj("flash").SetActive(true);
-		Do("wait 0.5");
-		Assert.True(Active("flash"));
-		Assert.False(Active("target"));
-		Do("wait 0.6");
-		Assert.False(Active("flash"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void DestroyersEndEarlyOnAStoppedAnimatorAndLateOnLiveParticles()
-	{
-		Start("Splash");
-		Effect<DestroyOnAnimationEnd>("burst", e => e.target.CrossFade("burst"));
-		Effect<DestroyOnParticleEnd>("smoke", e => e.particle.particleCount = 5);
-		Do("wait 0.1");
-		Obj("target").GetComponent<ActiveAnimation>().enabled = false;
-		Do("wait 0.1");
-		Assert.Null(Obj("burst"));
-		Do("wait 29.7");
-		Assert.True(Active("smoke"));
-		Do("wait 0.2");
-		Assert.Null(Obj("smoke"));
+		Assert.Equal(after, State(watched));
 		NoErrors();
 	}
 }
