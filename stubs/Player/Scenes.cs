@@ -91,6 +91,12 @@ public static class Scenes
 		["Gacya_game"] = new[] { ("enemy1", "Enemy1"), ("enemy2", "Enemy2") },
 	};
 
+	/// <summary>Miko's six costume slots as her helpers know their colliders: china dress, cat suit, military, nun.</summary>
+	static readonly string[] Miko = { null, "china_col", "cat_col", "combat_col", "sister_col", null };
+
+	/// <summary>Taro's six costume slots: the doctor's coat and the waiter's.</summary>
+	static readonly string[] Taro = { null, "docter_col", null, "wait_col", null, null };
+
 	/// <summary>
 	/// What a scene holds besides its scripts' own objects, as its scene file would: per scene (or a script
 	/// started by its class name), objects with a script and the inspector values that join them, and the
@@ -138,33 +144,32 @@ public static class Scenes
 			Hidden("stageclear")),
 		["Stage_01ssif"] = Parts(Hidden("set2"), Hidden("flame04")),
 		["Stage_01sio"] = Parts(
-			Costumes("Click_Stage01sio", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage01sio", Miko),
 			Walker("UIcamera2", "puniCon_sio", "Click_Stage01sio", "chara_neo"),
 			new Part("InBoxFlagON_sio1", "InBoxFlagON_sio", ("num", 1), ("col", "InBoxFlagON_sio1")),
 			new Part("InBoxFlagON_sio2", "InBoxFlagON_sio", ("num", 2), ("col", "InBoxFlagON_sio2")),
 			Hidden("box"),
 			Hidden("stageclear")),
 		["Stage_02"] = Parts(
-			Costumes("Click_Stage02", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage02", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage02", "chara_miko2"),
 			Hidden("stageclear")),
 		["Stage_02if"] = Parts(
-			Costumes("Click_Stage02if", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage02if", Miko),
 			Walker("UIcamera2", "puniCon_minami", "Click_Stage02if", "chara_minami"),
 			Hidden("passbord01"),
 			Hidden("stageclear")),
 		["Stage_02sio"] = Parts(
-			Costumes("Click_Stage02sio", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage02sio", Miko),
 			Walker("UIcamera2", "puniCon_sio", "Click_Stage02sio", "chara_neo"),
 			Hidden("stageclear")),
 		["Stage_03"] = Parts(
-			Costumes("Click_Stage03", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage03", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage03", "chara_miko2"),
 			Hidden("stageclear")),
 		["Stage_03sssio"] = Parts(Hidden("miko")),
 		["Stage_03if"] = Parts(
-			Costumes("Click_Stage03if", null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_Stage03if", Miko.Concat(Taro).ToArray()),
 			new Part("Click_Stage03if", "Click_Stage03if", ("chara_miko", "chara_miko2")),
 			new Part("UIcamera_miko", "puniCon", ("mainChar", "chara_miko2")),
 			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
@@ -174,7 +179,7 @@ public static class Scenes
 			Hidden("passbord01"),
 			Hidden("stageclear")),
 		["Stage_04"] = Parts(
-			Costumes("Click_Stage04", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage04", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage04", "chara_miko2"),
 			new Part("FlagBox[0]", "InBoxFlagON", ("num", 0)),
 			new Part("FlagBox[1]", "InBoxFlagON", ("num", 1)),
@@ -201,7 +206,7 @@ public static class Scenes
 		// ---- stages 05 to 08 and the bad endings ----
 
 		["Stage_05"] = Parts(
-			Costumes("Click_Stage05", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage05", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage05", "chara_miko2"),
 			new Part("WoodDoor_cat", "WoodDoor_cat", ("catcol", "cat_col")),
 			Hidden("chara_cat1"), Hidden("chara_cat2"), Hidden("chara_cat3"), Hidden("stageclear")),
@@ -210,32 +215,32 @@ public static class Scenes
 			new Part("UIcamera3", "puniCon_minami", ("mainChar", "chara_minami")),
 			Hidden("stageclear")),
 		["Stage_05taro"] = Parts(
-			Costumes("Click_Stage05taro", null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_Stage05taro", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_Stage05taro", "chara_taro2"),
 			Hidden("stageclear")),
 		["Stage_06"] = Parts(
-			Costumes("Click_Stage06", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage06", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage06", "chara_miko2"),
 			new Part("WoodMan_clear", "WoodMan_clear"),
 			Hidden("box"), Hidden("stageclear")),
 		["Stage_06taro"] = Parts(
-			Costumes("Click_Stage06taro", null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_Stage06taro", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_Stage06taro", "chara_taro2"),
 			Hidden("stageclear")),
 		["Stage_07"] = Parts(
-			Costumes("Click_Stage07", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage07", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage07", "chara_miko2"),
 			Hidden("stageclear")),
 		["Stage_07taro"] = Parts(
-			Costumes("Click_Stage07taro", null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_Stage07taro", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_Stage07taro", "chara_taro2"),
 			Hidden("stageclear")),
 		["Stage_08"] = Parts(
-			Costumes("Click_Stage08", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_Stage08", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage08", "chara_miko2"),
 			Hidden("stageclear"), Hidden("stageclear2")),
 		["Stage_08taro"] = Parts(
-			Costumes("Click_Stage08taro", null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_Stage08taro", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_Stage08taro", "chara_taro2"),
 			new Part("WoodBox_flower0", "WoodBox_flower0", ("flower", "flower1"), ("shine", "seed1")),
 			new Part("WoodBox_flower1", "WoodBox_flower1", ("flower", "flower2"), ("shine", "seed2")),
@@ -299,7 +304,7 @@ public static class Scenes
 		["Stage_12sio"] = Parts(Hidden("gameend"), Hidden("jinrou"), Hidden("stageclear")),
 
 		["Stage_EX"] = Parts(
-			Costumes("Click_StageEX", null, "docter_col", null, "wait_col", null, null),
+			Costumes("Click_StageEX", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_StageEX", "chara_taro2"),
 			new Part("Click_StageEX", "Click_StageEX", ("chara_taromaru", "chara_taro2"), ("chara_miko", "chara_miko2"), ("chara_miko_old", "chara_miko2-"),
 				("chara_neo_old", "chara_neo-")),
@@ -309,7 +314,7 @@ public static class Scenes
 			Hidden("stageclear")),
 
 		["Stage_EX2"] = Parts(
-			Costumes("Click_StageEX2", null, "china_col", "cat_col", "combat_col", "sister_col", null),
+			Costumes("Click_StageEX2", Miko),
 			Walker("UIcamera2", "puniCon", "Click_StageEX2", "chara_miko2"),
 			Hidden("stageclear"),
 			Hidden("stageclear2")),
@@ -444,8 +449,7 @@ public static class Scenes
 	static Part[] Twins(string controller)
 	{
 		return Parts(
-			Costumes(controller, null, "china_col", "cat_col", "combat_col", "sister_col", null,
-				null, "docter_col", null, "wait_col", null, null),
+			Costumes(controller, Miko.Concat(Taro).ToArray()),
 			new Part(controller, controller, ("mainchara", "chara_miko2"), ("chara_miko", "chara_miko2"), ("chara_taromaru", "chara_taro2")),
 			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
 			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
