@@ -551,12 +551,7 @@ public static class Scenes
 		if (bracket < 0) { f.SetValue(c, v); return; }
 		int index = int.Parse(field.Substring(bracket + 1).TrimEnd(']'), CultureInfo.InvariantCulture);
 		var arr = (Array)f.GetValue(c);
-		if (arr == null || arr.Length <= index)
-		{
-			Array grown = Array.CreateInstance(type, Math.Max(Engine.ArrayLength, index + 1));
-			if (arr != null) Array.Copy(arr, grown, arr.Length);
-			f.SetValue(c, arr = grown);
-		}
+		if (arr == null || arr.Length <= index) f.SetValue(c, arr = Engine.Sized(arr, type));
 		arr.SetValue(v, index);
 	}
 

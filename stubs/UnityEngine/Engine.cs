@@ -399,9 +399,7 @@ namespace UnityEngine
 					if (ft.IsArray && ft.GetArrayRank() == 1)
 					{
 						Type et = ft.GetElementType();
-						var old = (Array)f.GetValue(c);
-						Array arr = Array.CreateInstance(et, Math.Max(ArrayLength, old == null ? 0 : old.Length));
-						if (old != null) Array.Copy(old, arr, old.Length);
+						Array arr = Sized((Array)f.GetValue(c), et);
 						if (typeof(Object).IsAssignableFrom(et))
 							for (int i = 0; i < arr.Length; i++)
 								if (!(Object)arr.GetValue(i)) arr.SetValue(Make(et, f.Name + "[" + i + "]", depth), i);
@@ -410,6 +408,14 @@ namespace UnityEngine
 					else if (typeof(Object).IsAssignableFrom(ft) && !(Object)f.GetValue(c) && ft.Assembly == typeof(Object).Assembly)
 						f.SetValue(c, Make(ft, f.Name, depth));
 				}
+		}
+
+		/// <summary>An array as the inspector sizes it: at least ArrayLength long, the given elements kept.</summary>
+		public static Array Sized(Array old, Type elementType)
+		{
+			Array arr = Array.CreateInstance(elementType, Math.Max(ArrayLength, old == null ? 0 : old.Length));
+			if (old != null) Array.Copy(old, arr, old.Length);
+			return arr;
 		}
 
 		static Object Make(Type type, string name, int depth)
