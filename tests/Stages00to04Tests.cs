@@ -165,17 +165,6 @@ public class Stages00to04Tests : GameTest
 	}
 
 	[Fact]
-	public void RunaruMeetingTellsItsStory()
-	{
-		Start("Stage_02ss");
-		Do(Times(14, "press speaknext"));
-		Assert.Contains("異変の地で部の先輩を仲間に", Text("speaktext"));
-		Do("press speaknext");
-		Assert.Equal(new[] { "stageselect" }, Levels);
-		NoErrors();
-	}
-
-	[Fact]
 	public void Stage02ifPasswordStopsTheSystemAndMikoClearsTheStage()
 	{
 		Start("Stage_02if");
@@ -328,17 +317,6 @@ public class Stages00to04Tests : GameTest
 		Start("Stage_04");
 		Do("press SpeakFalse", "click chara_cat");
 		Assert.Contains("灰色の猫がいる…野良猫だろう", Text("speaktext"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void PartySplitTellsItsStory()
-	{
-		Start("Stage_04ss");
-		Do(Times(19, "press speaknext"));
-		Assert.Contains("ひょんな揉め事がきっかけで", Text("speaktext"));
-		Do("press speaknext");
-		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
 	}
 

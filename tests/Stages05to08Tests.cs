@@ -124,10 +124,13 @@ public class Stages05to08Tests : GameTest
 	}
 
 	[Theory]
+	[InlineData("Stage_02ss", 15, "異変の地で部の先輩を仲間に")]
+	[InlineData("Stage_04ss", 20, "ひょんな揉め事がきっかけで")]
 	[InlineData("Stage_06ss", 18, "かつての親友と再会した")]
 	[InlineData("Stage_06sstaro", 18, "奇妙な偶然で顔なじみに")]
 	[InlineData("BAD_01", 15, "「無謀と勇敢は違う」")]
 	[InlineData("BAD_02", 13, "「意味なき脱出」")]
+	[InlineData("Stage_09ss", 21, "脱出への活路を見出した二人")]
 	public void CutSceneIsToldToItsEnd(string scene, int steps, string last)
 	{
 		Start(scene);
@@ -135,7 +138,7 @@ public class Stages05to08Tests : GameTest
 		Assert.Contains(last, Text("speaktext"));
 		Assert.Empty(Levels);
 		Do("press speaknext");
-		Assert.Equal("stageselect", Level);
+		Assert.Equal(new[] { "stageselect" }, Levels);
 		NoErrors();
 	}
 

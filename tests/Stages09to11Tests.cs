@@ -70,17 +70,6 @@ public class Stages09to11Tests : GameTest
 		NoErrors();
 	}
 
-	[Fact]
-	public void Stage09ShortStoryIsToldToItsEnd()
-	{
-		Start("Stage_09ss");
-		Do(Times(20, "press speaknext"));
-		Assert.Contains("脱出への活路を見出した二人", Text("speaktext"));
-		Do("press speaknext");
-		Assert.Equal(new[] { "stageselect" }, Levels);
-		NoErrors();
-	}
-
 	[Theory]
 	[InlineData("Stage_09ss")]
 	[InlineData("Stage_10sssio")]
