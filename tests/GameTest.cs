@@ -62,6 +62,12 @@ public abstract class GameTest : IDisposable
 		foreach (string c in commands) host.Execute(c);
 	}
 
+	/// <summary>The player stands at a helper and does the costume action there.</summary>
+	protected void ActAt(string col, string helper)
+	{
+		Do("touch " + col + " " + helper, "press ACTION", "wait 1.5", "leave " + col + " " + helper);
+	}
+
 	/// <summary>No script threw (Unity would have logged it and gone on).</summary>
 	protected static void NoErrors() { Assert.Empty(Engine.Errors); }
 

@@ -34,7 +34,7 @@ public partial class HelperTests
 		Begin("Stage_08taro");
 		void Water(string flowers)
 		{
-			foreach (string i in flowers.Split(' ')) Do($"touch wait_col WoodBox_flower{i}", "press ACTION", "wait 1.5", $"leave wait_col WoodBox_flower{i}");
+			foreach (string i in flowers.Split(' ')) ActAt("wait_col", "WoodBox_flower" + i);
 		}
 		Do("press SpeakFalse", "press aa.equip_3");
 		Water("0 1 2");

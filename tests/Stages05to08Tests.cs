@@ -5,12 +5,6 @@ public class Stages05to08Tests : GameTest
 {
 	static Game_item_miko Costumes() { return Obj("aa").GetComponent<Game_item_miko>(); }
 
-	/// <summary>The player stands at a helper and does the costume action there.</summary>
-	void ActAt(string col, string helper)
-	{
-		Do("touch " + col + " " + helper, "press ACTION", "wait 1.5", "leave " + col + " " + helper);
-	}
-
 	[Fact]
 	public void Stage05CatsShowTheDoorThatOpensToThreeMeows()
 	{
