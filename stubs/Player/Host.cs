@@ -121,12 +121,10 @@ public class Host
 	{
 		for (int k = words.Length; k > 1; k--)
 		{
-			string name = string.Join(" ", words.Skip(1).Take(k - 1)), other = string.Join(" ", words.Skip(k));
-			if (Engine.Find(name) && (other == "" || Engine.Find(other)))
-			{
-				on = other == "" ? Scenes.First : Engine.Find(other);
-				return Engine.Find(name);
-			}
+			string other = string.Join(" ", words.Skip(k));
+			GameObject who = Engine.Find(string.Join(" ", words.Skip(1).Take(k - 1)));
+			GameObject at = other == "" ? Scenes.First : Engine.Find(other);
+			if (who && (other == "" || at)) { on = at; return who; }
 		}
 		on = words.Length > 2 ? Engine.Placeholder(string.Join(" ", words.Skip(2))) : Scenes.First;
 		return Engine.Placeholder(words[1]);
