@@ -86,16 +86,7 @@ namespace UnityEngine
 			FrameCount++;
 			now += FrameTime;
 			LevelLoadedLastFrame = false;
-			for (bool starting = true; starting;)
-			{
-				starting = false;
-				foreach (MonoBehaviour mb in Live())
-				{
-					if (mb.started || !Running(mb)) continue;
-					mb.started = starting = true;
-					Call(mb, "Start");
-				}
-			}
+			StartPending();
 			while (fixedTime + FixedStep <= now + Early)
 			{
 				fixedTime += FixedStep;
@@ -106,11 +97,11 @@ namespace UnityEngine
 			foreach (var due in invokes.Where(i => i.due <= now + Early).ToList())
 			{
 				invokes.Remove(due);
-				if (due.owner && due.owner.gameObject.activeSelf) Call(due.owner, due.method);
+				if (due.owner && due.owner.gameObject.activeInHierarchy) Call(due.owner, due.method);
 			}
 			foreach (var (a, b) in contacts.ToList()) Touching(a, b, "OnTriggerStay");
 			foreach (GameObject go in objects.ToList())
-				if (go && go.activeSelf)
+				if (go && go.activeInHierarchy)
 					foreach (ParticleSystem ps in go.components.OfType<ParticleSystem>())
 						ps.time = Math.Min(ps.duration, ps.time + FrameTime);
 			Input.down = Input.up = false;
@@ -130,12 +121,27 @@ namespace UnityEngine
 			do Frame(); while (now + Early < end && !QuitRequested);
 		}
 
-		static List<MonoBehaviour> Live()
+		/// <summary>Start for each running behaviour that has not had it (also those that another's Start shows or adds).</summary>
+		static void StartPending()
 		{
-			return objects.Where(go => go && go.activeSelf).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+			for (bool starting = true; starting;)
+			{
+				starting = false;
+				foreach (MonoBehaviour mb in Live())
+				{
+					if (mb.started || !Running(mb)) continue;
+					mb.started = starting = true;
+					Call(mb, "Start");
+				}
+			}
 		}
 
-		static bool Running(MonoBehaviour mb) { return mb && mb.awakened && mb.enabled && mb.gameObject.activeSelf; }
+		static List<MonoBehaviour> Live()
+		{
+			return objects.Where(go => go && go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+		}
+
+		static bool Running(MonoBehaviour mb) { return mb && mb.awakened && mb.enabled && mb.gameObject.activeInHierarchy; }
 
 		/// <summary>While a scene is built, Awake waits until every object of it holds its fields.</summary>
 		public static void BeginBuild() { building++; }
@@ -150,7 +156,7 @@ namespace UnityEngine
 		internal static void Awaken(MonoBehaviour mb)
 		{
 			if (building > 0) { waking.Add(mb); return; }
-			if (mb.awakened || !mb || !mb.gameObject.activeSelf) return;
+			if (mb.awakened || !mb || !mb.gameObject.activeInHierarchy) return;
 			mb.awakened = true;
 			Call(mb, "Awake");
 			if (mb.enabled) Call(mb, "OnEnable");
@@ -271,7 +277,7 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToList())
 			{
 				if (r.handle.done || r.lastFrame == FrameCount) continue;
-				if (!r.owner || !r.owner.gameObject.activeSelf) { End(r); continue; }
+				if (!r.owner || !r.owner.gameObject.activeInHierarchy) { End(r); continue; }
 				if (r.waitFor != null) { if (!r.waitFor.done) continue; r.waitFor = null; }
 				else if (r.wakeAt > now + Early) continue;
 				Step(r);
@@ -318,7 +324,7 @@ namespace UnityEngine
 			var comp = (Component)target;
 			if (comp is MonoBehaviour mb && mb.awakened)
 			{
-				if (mb.enabled && mb.gameObject.activeSelf) Call(mb, "OnDisable");
+				if (mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable");
 				Call(mb, "OnDestroy");
 			}
 			comp.destroyed = true;
@@ -482,28 +488,33 @@ namespace UnityEngine
 		{
 			Renderer r = go.components.OfType<Renderer>().FirstOrDefault(c => c);
 			Texture tex = r ? r.material.mainTexture : null;
-			return $"{go.name}: {(go.activeSelf ? "shown" : "hidden")}, position {go.transform.position}, rotation {go.transform.eulerAngles}"
+			return $"{go.name}: {(go.activeInHierarchy ? "shown" : "hidden")}, position {go.transform.position}, rotation {go.transform.eulerAngles}"
 				+ (r ? ", texture " + (tex ? tex.name : "none") : "");
 		}
 
 		public static void SetKey(KeyCode key, bool held) { if (held) Input.keys.Add(key); else Input.keys.Remove(key); }
 
-		/// <summary>Starts a trigger contact: OnTriggerEnter to both, with the other's Collider.</summary>
+		/// <summary>
+		/// Starts a trigger contact: OnTriggerEnter to both, with the other's Collider. As in the engine, where
+		/// an object shown in one frame starts before the next frame's physics, pending Starts run first.
+		/// </summary>
 		public static void BeginContact(GameObject a, GameObject b)
 		{
+			StartPending();
 			contacts.Add((a, b));
 			Touching(a, b, "OnTriggerEnter");
 		}
 
 		public static void EndContact(GameObject a, GameObject b)
 		{
+			StartPending();
 			contacts.RemoveAll(p => p.a == a && p.b == b || p.a == b && p.b == a);
 			Touching(a, b, "OnTriggerExit");
 		}
 
 		static void Touching(GameObject a, GameObject b, string message)
 		{
-			if (!a || !b || !a.activeSelf || !b.activeSelf) return;
+			if (!a || !b || !a.activeInHierarchy || !b.activeInHierarchy) return;
 			SendMessage(a, message, Collider(b));
 			SendMessage(b, message, Collider(a));
 		}

@@ -58,6 +58,8 @@ namespace UnityEngine
 		/// <summary>Stands in for an object of a scene file that is not written: a missing component is added when asked for.</summary>
 		public bool placeholder;
 		public bool activeSelf { get; private set; } = true;
+		/// <summary>Shown, and under no hidden object: only then do its scripts run and clicks and contacts reach it.</summary>
+		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public string tag { get; set; } = "Untagged";
 		public Transform transform { get; }
 
@@ -112,6 +114,12 @@ namespace UnityEngine
 			if (!destroyed && Engine.Seen(this)) Engine.Report(name + (value ? " shown" : " hidden"));
 			if (activeSelf == value || destroyed) return;
 			activeSelf = value;
+			if (transform.parent == null || transform.parent.gameObject.activeInHierarchy) Turned(value);
+		}
+
+		/// <summary>Shown or hidden in the hierarchy: its scripts, and those of the objects shown under it, are told.</summary>
+		void Turned(bool value)
+		{
 			foreach (Component c in components.ToArray())
 			{
 				if (!(c is MonoBehaviour mb) || c.destroyed) continue;
@@ -123,6 +131,8 @@ namespace UnityEngine
 				else if (mb.awakened && mb.enabled) Engine.Call(mb, "OnDisable");
 			}
 			if (!value) Engine.StopRoutines(this);
+			foreach (Transform child in transform.children.ToArray())
+				if (child.gameObject.activeSelf && !child.gameObject.destroyed) child.gameObject.Turned(value);
 		}
 	}
 
@@ -151,7 +161,7 @@ namespace UnityEngine
 			{
 				if (isEnabled == value) return;
 				isEnabled = value;
-				if (this is MonoBehaviour mb && mb.awakened && gameObject.activeSelf && !destroyed)
+				if (this is MonoBehaviour mb && mb.awakened && gameObject.activeInHierarchy && !destroyed)
 					Engine.Call(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
@@ -181,6 +191,21 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
+		Transform parentTransform;
+		internal readonly List<Transform> children = new List<Transform>();
+
+		/// <summary>The object this one lies under in the scene, or null.</summary>
+		public Transform parent
+		{
+			get { return parentTransform; }
+			set
+			{
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				value?.children.Add(this);
+			}
+		}
+
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 

@@ -58,7 +58,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			GameObject target = Engine.pointed;
-			if (!target || !target.activeSelf) return false;
+			if (!target || !target.activeInHierarchy) return false;
 			Collider collider = target.GetComponent<Collider>();
 			if (!collider) return false;
 			hitInfo.collider = collider;
