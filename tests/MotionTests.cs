@@ -34,6 +34,22 @@ public class MotionTests : GameTest
 	}
 
 	[Theory]
+	[InlineData("Stage_09", "chara_miko2", "chara_taro2")]
+	[InlineData("Stage_03if", "chara_minami", "chara_miko2")]
+	[InlineData("Click_Stage04i", "chara_miko", "chara_minami")]
+	public void InAStageOfTwoTheJoystickWalksOnlyTheCharacterPlayed(string scene, string played, string other)
+	{
+		Start(scene);
+		Do("press SpeakFalse", "drag 0 100 1");
+		Near(0, 0, 1.87f, Obj(played).transform.position);
+		Assert.Equal(new Vector3(), Obj(other).transform.position);
+		Do("press CHANGE", "drag 100 0 1");
+		Near(0, 0, 1.87f, Obj(played).transform.position);
+		Near(1.87f, 0, 0, Obj(other).transform.position);
+		NoErrors();
+	}
+
+	[Theory]
 	[InlineData("puniCon", "chara_miko@idel")]
 	[InlineData("puniCon_bucyo", "chara_bucyo@idel")]
 	[InlineData("puniCon_minami", "chara_minami@idel")]

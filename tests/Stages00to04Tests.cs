@@ -292,10 +292,11 @@ public class Stages00to04Tests : GameTest
 	{
 		Start("Stage_04");
 		Assert.False(Active("box"));
-		Do("press SpeakFalse");
+		Do("press SpeakFalse", "click obj_box");
+		Assert.DoesNotContain("着ぐるみ", Seen.ToString());
 		for (int k = 0; k < 8; k++)
 		{
-			Do($"touch chara_miko2 FlagBox[{k}]", $"leave chara_miko2 FlagBox[{k}]");
+			Do($"touch chara_miko2 FlagBox[{k}]");
 			if (k < 7) Assert.True(Active($"FlagBox[{k + 1}]") && !Active($"FlagBox[{k}]"));
 		}
 		Assert.Contains("花壇の中央に箱が出てきた！", Text("speaktext"));

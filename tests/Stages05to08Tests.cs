@@ -262,7 +262,9 @@ public class Stages05to08Tests : GameTest
 	public void Stage08taroBulbsInOrderBringMikoBack()
 	{
 		Start("Stage_08taro");
-		Do("press SpeakFalse", "press aa.equip_3");
+		Do("press SpeakFalse", "click obj_box", "click chara_miko2");
+		Assert.False(Active("speak"));
+		Do("press aa.equip_3");
 		Water(0, 1, 2);
 		Assert.False(Active("box"));
 		Water(0, 1, 2);

@@ -148,7 +148,7 @@ public static class Scenes
 			Walker("UIcamera2", "puniCon_sio", "Click_Stage01sio", "chara_neo"),
 			new Part("InBoxFlagON_sio1", "InBoxFlagON_sio", ("num", 1), ("col", "InBoxFlagON_sio1")),
 			new Part("InBoxFlagON_sio2", "InBoxFlagON_sio", ("num", 2), ("col", "InBoxFlagON_sio2")),
-			Hidden("box"),
+			Hidden("box"), Under("box", "obj_box"),
 			Hidden("stageclear")),
 		["Stage_02"] = Parts(
 			Costumes("Click_Stage02", Miko),
@@ -171,10 +171,9 @@ public static class Scenes
 		["Stage_03if"] = Parts(
 			Costumes("Click_Stage03if", Miko.Concat(Taro).ToArray()),
 			new Part("Click_Stage03if", "Click_Stage03if", ("chara_miko", "chara_miko2")),
-			new Part("UIcamera_miko", "puniCon", ("mainChar", "chara_miko2")),
 			new Part("UIcamera2_miko", "puniCon", ("mainChar", "chara_miko2")),
-			new Part("UIcamera_taro", "puniCon_minami", ("mainChar", "chara_minami")),
 			new Part("UIcamera2_taro", "puniCon_minami", ("mainChar", "chara_minami")),
+			Under("miko_set", "UIcamera2_miko"), Under("taro_set", "UIcamera2_taro"),
 			new Part("CharaCamera", "CharaCamera", ("chaPnt", "chara_minami")),
 			Hidden("passbord01"),
 			Hidden("stageclear")),
@@ -192,11 +191,12 @@ public static class Scenes
 			new Part("InBoxFlagOFF", "InBoxFlagOFF"),
 			Hidden("FlagBox[1]"), Hidden("FlagBox[2]"), Hidden("FlagBox[3]"), Hidden("FlagBox[4]"),
 			Hidden("FlagBox[5]"), Hidden("FlagBox[6]"), Hidden("FlagBox[7]"),
-			Hidden("box"),
+			Hidden("box"), Under("box", "obj_box"),
 			Hidden("stageclear")),
 		["Click_Stage04i"] = Parts(
 			new Part("UIcamera2", "puniCon", ("mainChar", "chara_miko")),
 			new Part("UIcamera3", "puniCon_minami", ("mainChar", "chara_minami")),
+			Under("miko_set", "UIcamera2"), Under("minami_set", "UIcamera3"), Hidden("minami_set"),
 			new Part("CharaCamera", "CharaCamera", ("chaPnt", "chara_miko")),
 			new Part("Open_01", "Open_01"),
 			new Part("Open_02", "Open_02"),
@@ -213,6 +213,7 @@ public static class Scenes
 		["Click_Stage05i"] = Parts(
 			Walker("UIcamera2", "puniCon", "Click_Stage05i", "chara_miko"),
 			new Part("UIcamera3", "puniCon_minami", ("mainChar", "chara_minami")),
+			Under("miko_set", "UIcamera2"), Under("minami_set", "UIcamera3"), Hidden("minami_set"),
 			Hidden("stageclear")),
 		["Stage_05taro"] = Parts(
 			Costumes("Click_Stage05taro", Taro),
@@ -222,7 +223,7 @@ public static class Scenes
 			Costumes("Click_Stage06", Miko),
 			Walker("UIcamera2", "puniCon", "Click_Stage06", "chara_miko2"),
 			new Part("WoodMan_clear", "WoodMan_clear"),
-			Hidden("box"), Hidden("stageclear")),
+			Hidden("box"), Under("box", "obj_box"), Hidden("stageclear")),
 		["Stage_06taro"] = Parts(
 			Costumes("Click_Stage06taro", Taro),
 			Walker("UIcamera2", "puniCon_taro", "Click_Stage06taro", "chara_taro2"),
@@ -245,7 +246,8 @@ public static class Scenes
 			new Part("WoodBox_flower0", "WoodBox_flower0", ("flower", "flower1"), ("shine", "seed1")),
 			new Part("WoodBox_flower1", "WoodBox_flower1", ("flower", "flower2"), ("shine", "seed2")),
 			new Part("WoodBox_flower2", "WoodBox_flower2", ("flower", "flower3"), ("shine", "seed3")),
-			Hidden("box"), Hidden("chara_miko"), Hidden("gate02"), Hidden("stageclear"), Hidden("stageclear2")),
+			Hidden("box"), Under("box", "obj_box"), Hidden("chara_miko"), Under("chara_miko", "chara_miko2"),
+			Hidden("gate02"), Hidden("stageclear"), Hidden("stageclear2")),
 
 		// ---- stages 09 to 11 ----
 
@@ -272,7 +274,7 @@ public static class Scenes
 			new Part("sioway_col", "sioway_OPEN"),
 			new Part("InBoxFlagON_twin3", "InBoxFlagON_twin", ("num", 3), ("col", "InBoxFlagON_twin3")),
 			new Part("InBoxFlagON_twin4", "InBoxFlagON_twin", ("num", 4), ("col", "InBoxFlagON_twin4")),
-			Hidden("box"),
+			Hidden("box"), Under("box", "obj_box"),
 			Hidden("stageclear")),
 
 		["Click_Stage09old"] = Parts(
@@ -413,10 +415,15 @@ public static class Scenes
 	public sealed record Part(string Object, string Script, params (string field, object value)[] Values)
 	{
 		public bool Hidden { get; init; }
+		/// <summary>The object it lies under, if any.</summary>
+		public string Parent { get; init; }
 	}
 
 	/// <summary>Objects that the scene holds hidden until the code shows them.</summary>
 	static Part[] Hidden(params string[] names) { return names.Select(name => new Part(name, null) { Hidden = true }).ToArray(); }
+
+	/// <summary>Objects that lie under another: hidden while it is.</summary>
+	static Part[] Under(string parent, params string[] names) { return names.Select(name => new Part(name, null) { Parent = parent }).ToArray(); }
 
 	static Part[] Parts(params object[] parts)
 	{
@@ -444,7 +451,8 @@ public static class Scenes
 	/// <summary>
 	/// A stage of two: Miko (`chara_miko2`, also the controller's `mainchara`) and Taro (`chara_taro2`), each
 	/// walked by the joystick on their `UIcamera2_*` and followed by the camera of their set, which CHANGE
-	/// swaps (Taro's starts hidden); the twelve costume slots, Miko's six then Taro's.
+	/// swaps (Taro's starts hidden); each joystick lies under its set, so only the character played walks;
+	/// the twelve costume slots, Miko's six then Taro's.
 	/// </summary>
 	static Part[] Twins(string controller)
 	{
@@ -455,6 +463,7 @@ public static class Scenes
 			new Part("UIcamera2_taro", "puniCon_taro", ("mainChar", "chara_taro2")),
 			new Part("miko_set", "CharaCamera", ("chaPnt", "chara_miko2")),
 			new Part("taro_set", "CharaCamera", ("chaPnt", "chara_taro2")),
+			Under("miko_set", "UIcamera2_miko"), Under("taro_set", "UIcamera2_taro"),
 			Hidden("taro_set"));
 	}
 
@@ -528,6 +537,7 @@ public static class Scenes
 	{
 		GameObject go = Engine.Placeholder(part.Object);
 		if (part.Hidden) go.SetActive(false);
+		if (part.Parent != null) go.transform.parent = Engine.Placeholder(part.Parent).transform;
 		if (part.Script == null) return;
 		Type type = ScriptType(part.Script);
 		Component c = made.FirstOrDefault(x => x.gameObject == go && x.GetType() == type);
