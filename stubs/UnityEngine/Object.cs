@@ -59,7 +59,9 @@ namespace UnityEngine
 		public bool placeholder;
 		public bool activeSelf { get; private set; } = true;
 		/// <summary>Shown, and under no hidden object: only then do its scripts run and clicks and contacts reach it.</summary>
-		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return activeSelf && UnderShown; } }
+		/// <summary>Under no hidden object.</summary>
+		bool UnderShown { get { return transform.parent == null || transform.parent.gameObject.activeInHierarchy; } }
 		public string tag { get; set; } = "Untagged";
 		public Transform transform { get; }
 
@@ -114,7 +116,7 @@ namespace UnityEngine
 			if (!destroyed && Engine.Seen(this)) Engine.Report(name + (value ? " shown" : " hidden"));
 			if (activeSelf == value || destroyed) return;
 			activeSelf = value;
-			if (transform.parent == null || transform.parent.gameObject.activeInHierarchy) Turned(value);
+			if (UnderShown) Turned(value);
 		}
 
 		/// <summary>Shown or hidden in the hierarchy: its scripts, and those of the objects shown under it, are told.</summary>
