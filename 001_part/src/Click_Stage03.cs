@@ -281,6 +281,7 @@ public class Click_Stage03 : MonoBehaviour {
 					// station_Poster02.
 					js.gameflag[0] = false;
 					js.gameflag[1] = false;
+					js.gameflag[2] = false;
 				}
 			}
 			
@@ -304,6 +305,7 @@ public class Click_Stage03 : MonoBehaviour {
 						speaktext.text = "\n[FFFD77]青空の写真のポスターよ\n[FFFFFF]旅行の販促ポスターとかじゃないかしら";
 						
 						js.gameflag[0] = false;
+						js.gameflag[1] = false;
 						js.gameflag[2] = false;
 					}
 			}
