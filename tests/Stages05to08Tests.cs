@@ -221,6 +221,19 @@ public class Stages05to08Tests : GameTest
 		Assert.Contains("電池切れ", Text("speaktext"));
 	}
 
+	[Theory]
+	[InlineData("Stage_06", "chara_miko2", "stage07")]
+	[InlineData("Stage_06taro", "chara_taro2", "stage07taro")]
+	[InlineData("Stage_07taro", "chara_taro2", "stage08taro")]
+	public void WalkingOutUnlocksTheNextStage(string scene, string character, string next)
+	{
+		Start(scene);
+		Do("press SpeakFalse", "touch " + character, "wait 2");
+		Assert.Equal(1, typeof(StageSaveFlag).GetField(next).GetValue(null));
+		Assert.Equal("stageselect", Level);
+		NoErrors();
+	}
+
 	[Fact]
 	public void Stage08TalkingToTaromaruUnlocksStage09()
 	{

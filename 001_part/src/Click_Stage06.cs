@@ -523,7 +523,7 @@ public class Click_Stage06 : MonoBehaviour
 
 	/// <summary>
 	/// Unity runs this as a coroutine. When chara_miko2 enters, it fades for 0.6 s, shows the clear
-	/// banner, waits 1.4 s and then saves stage06. Scene loading therefore begins about 2 s after
+	/// banner, waits 1.4 s and then saves stage07. Scene loading therefore begins about 2 s after
 	/// contact.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider other)
@@ -538,7 +538,7 @@ public class Click_Stage06 : MonoBehaviour
 			stageclear.SetActive(true);
 			BGMplay(6);
 			yield return new WaitForSeconds(1.4f);
-			StageSaveFlag.stage06 = 1;
+			StageSaveFlag.stage07 = 1;
 			Application.LoadLevel("stageselect");
 		}
 	}

@@ -478,7 +478,7 @@ using System.Collections;
             stageclear.SetActive(true);
             BGMplay(6);
             yield return new WaitForSeconds(1.4f);
-            StageSaveFlag.stage06taro = 1;
+            StageSaveFlag.stage07taro = 1;
             Application.LoadLevel("stageselect");
         }
     }

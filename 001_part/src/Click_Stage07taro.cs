@@ -561,7 +561,7 @@ public class Click_Stage07taro : MonoBehaviour
             stageclear.SetActive(true);
             BGMplay(6);
             yield return new WaitForSeconds(1.4f); //少し待つ
-            StageSaveFlag.stage06taro = 1;
+            StageSaveFlag.stage08taro = 1;
             Application.LoadLevel("stageselect"); //セレクト画面へ帰る
         }        
     }
