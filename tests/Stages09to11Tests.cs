@@ -282,4 +282,13 @@ public class Stages09to11Tests : GameTest
 		Assert.Equal(0, StageSaveFlag.stage12sio);
 		NoErrors();
 	}
+
+	[Fact]
+	public void Stage11ShioTaromaruWalksAgainAfterATalk()
+	{
+		Start("Stage_11sio");
+		Do("press SpeakFalse", "press CHANGE", "click chara_neo2", "wait 2", "press SpeakFalse", "drag 100 0 1");
+		Assert.True(Obj("chara_taro2").transform.position.x > 1);
+		NoErrors();
+	}
 }

@@ -903,6 +903,7 @@ public class Click_Stage11sio : MonoBehaviour {
 			chara_miko.animation.CrossFade("chara_miko@idel",0.3f);
 		} else {
 			clickstop_taro.SetActive (false);
+			((puniCon_taro)UIcamera2_taro.GetComponent(typeof(puniCon_taro))).enabled = true;
 			itemselect_taro.SetActive (true);
 			chara_taromaru.animation.CrossFade("chara_taromaru@idel",0.3f);
 		}
