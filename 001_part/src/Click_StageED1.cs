@@ -182,9 +182,10 @@ public class Click_StageED1 : MonoBehaviour {
 			speaktext.text = "\n[FFFF00]　ゲームクリア！\n　ＥＤ-Ｂ-「生還の代償」";
 		}
 		if (val == 26) {
-			// Update keeps running while val is 26, so a new END coroutine starts every frame
-			// until the scene load takes effect.
+			// END starts once and val moves past 26 on the same frame, so Update does not start it
+			// again.
 			StartCoroutine(END());
+			val = 27 ;
 		}
 		
 	}
@@ -211,8 +212,7 @@ public class Click_StageED1 : MonoBehaviour {
 		ef2 = (TweenAlpha)fadein.GetComponent(typeof(TweenAlpha));
 		ef2.Play(true);
 		fadein2.SetActive(true);
-		// Any tap during this wait raises val past 26, so Update stops starting new END
-		// coroutines.
+		// Any tap during this wait only raises val further; Update has already started END once.
 		yield return new WaitForSeconds(3.5f);
 		Application.LoadLevel("stageselect");
 	}

@@ -264,6 +264,7 @@ public class Click_StageED2 : MonoBehaviour
         if (val == 26)
         {
             StartCoroutine(END());
+            val = 27;
         }
 	}
 	public virtual void stageselect()

@@ -346,6 +346,7 @@ public class Click_StageED3 : MonoBehaviour
         if (val == 37)
         {
             StartCoroutine(END());
+            val = 38;
         }
 	}
 	public virtual void stageselect()

@@ -231,7 +231,7 @@ public class Click_StageED4 : MonoBehaviour {
 			speaktext.text = "\n[FFFF00]　ゲームクリア！\n　if ＥＤ「完璧人間なんていない」";
 			
 		}
-		if (val == 29) {StartCoroutine (END());}
+		if (val == 29) {StartCoroutine (END()); val = 30;}
 
 	}
 
