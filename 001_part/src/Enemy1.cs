@@ -13,6 +13,7 @@ public class Enemy1 : MonoBehaviour
     public AudioSource audioSource;
     public GameObject aa;
     public Gacya_game js;
+    private bool scored;
     public Enemy1()
     {
         float initialSpeed;
@@ -35,8 +36,9 @@ public class Enemy1 : MonoBehaviour
     {
         // Uses Stay rather than Enter so an enemy already inside the attack collider when the
         // attack starts still counts.
-        if (((Object)((Component)other).gameObject).name == "attack_col")
+        if (!this.scored && ((Object)((Component)other).gameObject).name == "attack_col")
         {
+            this.scored = true;
             // Points are 100 + 10 × GameP, capped at GameP 16 and above: GameP 3 gives 130, GameP
             // 20 gives 260. A negative GameP scores nothing but the enemy is still removed.
             if (GacyaFlag.GameP == 0)
