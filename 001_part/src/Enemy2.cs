@@ -13,6 +13,7 @@ public class Enemy2 : MonoBehaviour
     public AudioSource audioSource;
     public GameObject aa;
     public Gacya_game js;
+    private bool scored;
     public Enemy2()
     {
         float initialSpeed;
@@ -33,7 +34,7 @@ public class Enemy2 : MonoBehaviour
     {
         // With neither G_53 nor G_54 at 1 or more, attacks pass through: no score, no removal, and
         // the enemy keeps moving toward the character.
-        if (GacyaFlag.G_53 >= 1 || GacyaFlag.G_54 >= 1)
+        if (!this.scored && (GacyaFlag.G_53 >= 1 || GacyaFlag.G_54 >= 1))
             if (((Object)((Component)other).gameObject).name == "attack_col")
             {
                 // Scoring steps by GameP from 300 at level 0 up to 810 at 16 or above; for example
@@ -108,6 +109,7 @@ public class Enemy2 : MonoBehaviour
                 }
                 // Removed only inside the unlock and name checks, so a locked Enemy2 survives
                 // every hit.
+                this.scored = true;
                 Component.Destroy(((GameObject)((Component)this).gameObject));
             }
     }
