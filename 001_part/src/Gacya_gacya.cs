@@ -1132,27 +1132,27 @@ public class Gacya_gacya : MonoBehaviour
 		}
 		if (this.A == 110)
 		{
-			this.B = 40;
+			this.B = 50;
 		}
 		if (this.A == 111)
 		{
-			this.B = 41;
+			this.B = 51;
 		}
 		if (this.A == 112)
 		{
-			this.B = 42;
+			this.B = 52;
 		}
 		if (this.A == 113)
 		{
-			this.B = 43;
+			this.B = 53;
 		}
 		if (this.A == 114)
 		{
-			this.B = 44;
+			this.B = 54;
 		}
 		if (this.A == 115)
 		{
-			this.B = 45;
+			this.B = 55;
 		}
 		if (this.A == 116)
 		{
