@@ -110,9 +110,10 @@ public class Gacya_game : MonoBehaviour {
 		//コイン
 		Moneytext.text = GacyaFlag.money.ToString ();
 		Scoretext.text="スコア："+Score.ToString();
-		// Damage is 1 only when something outside this class reports a hit; END sets it to 2, so
+		// Damage is 1 only when something outside this class reports a hit; it is set to 2 here, so
 		// the game-over path runs once and END is not started again every frame.
 		if (Damage == 1) {
+			Damage=2;
 			Key.SetActive(false);
 			chara.animation.CrossFade("chara_miko@down02",0.1f);
 			StartCoroutine(END());
@@ -252,14 +253,17 @@ public class Gacya_game : MonoBehaviour {
 			
 		yield return new WaitForSeconds (2);
 		
+		if (Damage != 0) yield break;
 		iTween.MoveTo(Mcamera,new Vector3(-10.84f,2.7f,-5.33f),0.5f);
 		yield return new WaitForSeconds (0.5f);
+		if (Damage != 0) yield break;
 		
 		chara.animation.CrossFade("chara_miko@win",0.5f);
 		// Clearing every wave adds 50 to the score before END shows it, e.g. 120 from hits becomes
 		// 170.
 		Score+=50;
 		yield return new WaitForSeconds(1.5f);
+		if (Damage != 0) { Score-=50; yield break; }
 		
 		StartCoroutine(END());
 		}
