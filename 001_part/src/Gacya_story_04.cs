@@ -40,6 +40,7 @@ public class Gacya_story_04 : MonoBehaviour {
 	public GameObject charapic;
 	public GameObject fadein;
 	public TweenAlpha ef2  ;
+	private bool waitingStep;
 
 	public virtual void Start () {
 		if (StageSaveFlag.soundONOFF == 0) {
@@ -72,7 +73,7 @@ public class Gacya_story_04 : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator speaknext () {
 		// A tap with more than one finger is ignored, so a multi-finger touch never skips a line.
-		if (Input.touchCount > 1) {
+		if (Input.touchCount > 1 || waitingStep) {
 			yield break;
 		}
 		val=val+1;
@@ -93,9 +94,10 @@ public class Gacya_story_04 : MonoBehaviour {
 		if(val==2) {
 			speak.SetActive(false);
 			iTween.MoveTo(takuto, new Vector3(-0.36f, 0f, -1.03F),2f);
-			// A tap during this wait starts a new run that raises val again. If it lands during
-			// the wait, the scene can skip a line or repeat one.
+			// A tap during this wait is ignored, so val is not raised again before step 3.
+			waitingStep=true;
 			yield return new WaitForSeconds(1f);
+			waitingStep=false;
 			takuto.animation.CrossFade("chara_takuto@idel",0.3f);
 			val=3;
 		}
