@@ -185,7 +185,7 @@ public partial class HelperTests
 	public void ClosingTalkEndsAtStageSelect(string box, string next, string first, int saved)
 	{
 		Begin(box);
-		Do("touch chara_miko", "leave chara_miko");
+		Do("touch chara_miko");
 		Assert.Equal(first, Text("speaktext"));
 		for (int i = 0; i < 9; i++) Do($"press {box}.{next}");
 		Do("wait 2");

@@ -40,10 +40,11 @@ public class InBoxEnd2 : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Runs on every physics step while something stays in the trigger, so it resets val2 to 0 and
-	/// restarts the dialogue coroutine each time.
+	/// Runs on every physics step while something stays in the trigger; only while val2 is still 0
+	/// does it reset val2 and start the dialogue coroutine.
 	/// </summary>
 	public void OnTriggerStay () {
+		if (val2 != 0) return;
 		// 動作停止　初期化
 		CHARASTOP ();
 		// Snaps the main character to the fixed spot where the closing scene is staged.
