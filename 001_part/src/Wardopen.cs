@@ -15,7 +15,8 @@ public class Wardopen : MonoBehaviour {
 	js = aa.GetComponent(typeof(Game_item)) as Game_item;
 	}
 	
-	public virtual void OnTriggerStay () {
+	public virtual void OnTriggerStay (Collider other) {
+	if(other.gameObject.name!="chara_miko") return;
 	
 	if(js.equipitem[0]){
 		itempic.SetActive(true);

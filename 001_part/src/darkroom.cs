@@ -12,10 +12,11 @@ public class darkroom : MonoBehaviour
 		js = (Game_item) aa.GetComponent(typeof(Game_item)) as Game_item;
 	}
 	
-	public virtual void OnTriggerStay()
+	public virtual void OnTriggerStay( Collider other )
 	{
 		// Item slot 4 lights the room: black shows only while it is not equipped. The trigger
-		// reacts to any collider.
+		// reacts to chara_miko alone, as OnTriggerExit does.
+		if (other.gameObject.name != "chara_miko") return;
 		if (js.equipitem[4]) {
 			black.SetActive(false);
 		} else {
