@@ -13,13 +13,15 @@ public class WoodBox_flag : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// OnTriggerStay fires every physics step while china_col stays inside, so the sound restarts
-	/// each step.
+	/// OnTriggerStay fires every physics step while china_col stays inside, so the sound is only
+	/// started when it is not already playing.
 	/// </summary>
 	public virtual void OnTriggerStay( Collider other )
 	{
 		if (other.gameObject.name == "china_col") {
-			BGMplay ( 0);
+			if (audioSource.clip != BGM[0] || !audioSource.isPlaying) {
+				BGMplay ( 0);
+			}
 			flag.SetActive(true);
 		}
 	}

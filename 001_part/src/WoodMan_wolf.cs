@@ -17,9 +17,11 @@ public class WoodMan_wolf : MonoBehaviour
 	public virtual void OnTriggerStay( Collider other )
 	{
 		if (other.gameObject.name == "combat_col") {
-			// This repeats every step while combat_col stays inside, restarting the sound each
-			// time.
-			BGMplay( 0);
+			// This repeats every step while combat_col stays inside; the sound is only started
+			// when it is not already playing.
+			if (audioSource.clip != BGM[0] || !audioSource.isPlaying) {
+				BGMplay( 0);
+			}
 			flagon.SetActive(true);
 			flagoff.SetActive(false);
 			nextoff.SetActive(false);
