@@ -24,12 +24,13 @@ public class sioway_OPEN : UnityEngine.MonoBehaviour {
 			if(js.equipitem[4] ){
 			
 				js.gameflag[1] = true;
+			}else{
+				js.gameflag[1] = false;
 			}
 			
 			
 			}else{
-			// Any other collider staying in the zone clears the flag.
-			js.gameflag[1] = false;
+			// Any other collider staying in the zone leaves the flag as it is.
 			}
 	
 	
