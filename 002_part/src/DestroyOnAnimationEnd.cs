@@ -29,7 +29,7 @@ public class DestroyOnAnimationEnd : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     { 
-        if(target.isPlaying == false)
+        if(target == null || target.isPlaying == false)
         {
             Destroy(this.gameObject);
         }
