@@ -196,7 +196,7 @@ public class Click_Stage02sio : MonoBehaviour
         t = Camera.main.ScreenPointToRay(Input.mousePosition);
         // Casts from the main camera through the cursor up to 100 units, so objects farther away
         // or without colliders never count as clicked.
-        return Physics.Raycast(t, out hit, (float)100) ? hit.collider.gameObject : null;
+        return Physics.Raycast(t, out hit, 100f) ? hit.collider.gameObject : null;
     }
 
     /// <summary>

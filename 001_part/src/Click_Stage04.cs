@@ -199,7 +199,7 @@ public class Click_Stage04 : MonoBehaviour
             sc = CLICK();
             // UnityEngine.Object converts to false for null, so a click that hits nothing returns
             // here and skips the flag and sign checks for this frame.
-            if (!(bool)sc) return;
+            if (!sc) return;
             if (sc.name == "Sel_col") UIcamera2.SetActive(false);
             // First click grants item slot 1, shows its icon and plays the open animation; once
             // item[1] is set, every later click only shows the empty message.

@@ -376,7 +376,7 @@ public class Click_Stage05 : MonoBehaviour
 		Ray hit = default(Ray);
 		RaycastHit whit = default(RaycastHit);
 		hit = Camera.main.ScreenPointToRay(Input.mousePosition);
-		return (!Physics.Raycast(hit, out whit, 100)) ? null : ((Component)whit.collider).gameObject;
+		return (!Physics.Raycast(hit, out whit, 100)) ? null : whit.collider.gameObject;
 	}
 
 	/// <summary>
@@ -406,7 +406,7 @@ public class Click_Stage05 : MonoBehaviour
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.name == "chara_miko2")
+		if (other.gameObject.name == "chara_miko2")
 		{
 			ef2 = (TweenAlpha)fadein.GetComponent(typeof(TweenAlpha));
 			ef2.Play(true);

@@ -130,7 +130,7 @@ public class Click_Stage08taro : MonoBehaviour
             // CLICK returns null when the ray hits nothing. The unity null check below then leaves
             // Update before any name comparison.
             sc = CLICK();
-            if (!(bool) sc) return;
+            if (!sc) return;
             if (sc.name == "Sel_col") UIcamera2.SetActive(false);
 
             if (sc.name == "obj_box")

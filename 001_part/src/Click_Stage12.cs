@@ -160,21 +160,21 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			// Unity's Object-to-bool conversion is false for null and for destroyed objects, so a
 			// miss ends click handling for this frame. The gameflag[2] check below is skipped too
 			// until a frame with no miss.
-			bool noHit = !(bool)(UnityEngine.Object)this.sc;
+			bool noHit = !this.sc;
 
 			if (noHit)
 			{
 				return;
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "Sel_col")
+			if (this.sc.name == "Sel_col")
 			{
 
 				this.UIcamera2_miko.SetActive(false);
 				this.UIcamera2_taro.SetActive(false);
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_miko2")
+			if (this.sc.name == "chara_miko2")
 			{
 
 				this.chara_val = 0;
@@ -221,7 +221,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_taro2")
+			if (this.sc.name == "chara_taro2")
 			{
 
 				this.chara_val = 1;
@@ -265,7 +265,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_runaru")
+			if (this.sc.name == "chara_runaru")
 			{
 
 				this.BGMplay(0);
@@ -298,7 +298,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 				}
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_kaicyo")
+			if (this.sc.name == "chara_kaicyo")
 			{
 
 				this.BGMplay(0);
@@ -329,7 +329,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_homare")
+			if (this.sc.name == "chara_homare")
 			{
 
 				this.BGMplay(0);
@@ -361,7 +361,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_bucyo")
+			if (this.sc.name == "chara_bucyo")
 			{
 
 				this.BGMplay(0);
@@ -392,7 +392,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_neo")
+			if (this.sc.name == "chara_neo")
 			{
 
 				this.BGMplay(0);
@@ -430,7 +430,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_miwa")
+			if (this.sc.name == "chara_miwa")
 			{
 
 				this.BGMplay(0);
@@ -466,7 +466,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_jinrou")
+			if (this.sc.name == "chara_jinrou")
 			{
 
 				this.BGMplay(0);
@@ -497,7 +497,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_cat")
+			if (this.sc.name == "chara_cat")
 			{
 
 				// Every cat uses chara_val 6, and SpeakFalse resets all five cat models together.
@@ -523,7 +523,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_cat1")
+			if (this.sc.name == "chara_cat1")
 			{
 
 				this.chara_val = 6;
@@ -546,7 +546,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_cat2")
+			if (this.sc.name == "chara_cat2")
 			{
 
 				this.chara_val = 6;
@@ -569,7 +569,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_cat3")
+			if (this.sc.name == "chara_cat3")
 			{
 
 				this.chara_val = 6;
@@ -592,7 +592,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			}
 
-			if (((UnityEngine.Object)this.sc).name == "chara_cat_homare")
+			if (this.sc.name == "chara_cat_homare")
 			{
 
 				this.chara_val = 6;
@@ -639,7 +639,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 	{
 
 		val++;
-		UnityEngine.MonoBehaviour.print(((int)(((int)this.val) + 1)));
+		print(this.val + 1);
 
 		if (val == 1)
 		{
@@ -765,7 +765,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			this.fadein2.SetActive(true);
 
-			yield return new UnityEngine.WaitForSeconds(((float)0.7f));
+			yield return new UnityEngine.WaitForSeconds(0.7f);
 
 
 
@@ -775,7 +775,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			((UITweener)this.ef3).Play(false);
 
-			yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 
 			this.cicon.SetActive(true);
 
@@ -812,7 +812,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			this.fadein.SetActive(true);
 
 
-			yield return new UnityEngine.WaitForSeconds(((float)0.8f));
+			yield return new UnityEngine.WaitForSeconds(0.8f);
 
 			this.flame03.SetActive(true);
 
@@ -829,10 +829,10 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			this.BGMplay(0);
 
 			// The pair is moved while the screen is dark, to face each other for the reunion.
-			this.chara_miko.transform.position = new UnityEngine.Vector3(((float)56.5f),((float)0),((float)0.9f));
-			this.chara_miko.transform.rotation = UnityEngine.Quaternion.Euler(((float)0), ((float)140), ((float)0));
-			this.chara_taromaru.transform.position = new UnityEngine.Vector3(((float)57.4f),((float)0),((float)1));
-			this.chara_taromaru.transform.rotation = UnityEngine.Quaternion.Euler(((float)0), ((float)230), ((float)0));
+			this.chara_miko.transform.position = new UnityEngine.Vector3(56.5f,0f,0.9f);
+			this.chara_miko.transform.rotation = UnityEngine.Quaternion.Euler(0f, 140f, 0f);
+			this.chara_taromaru.transform.position = new UnityEngine.Vector3(57.4f,0f,1f);
+			this.chara_taromaru.transform.rotation = UnityEngine.Quaternion.Euler(0f, 230f, 0f);
 
 			this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 			this.speaktext.text = "・・・\n" + "・・・・\n" + "・・・・・";
@@ -859,7 +859,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			((UITweener)this.ef2).Play(false);
 
 
-			yield return new UnityEngine.WaitForSeconds(((float)0.8f));
+			yield return new UnityEngine.WaitForSeconds(0.8f);
 
 			this.fadein.SetActive(false);
 
@@ -923,7 +923,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 	{
 
 		val++;
-		UnityEngine.MonoBehaviour.print(((int)(((int)this.val) + 1)));
+		print(this.val + 1);
 
 		// iconset and iconitem stay hidden from here until step 6 brings them back.
 		if (val == 1)
@@ -942,7 +942,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			// The ghost objects and the cat form are swapped for chara_homare at the midpoint of
 			// the fade, while the screen is dark.
-			yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 
 
 
@@ -954,7 +954,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			((UITweener)this.ef3).Play(false);
 
-			yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 
 			this.fadein2.SetActive(false);
 
@@ -1038,7 +1038,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
 		ray = UnityEngine.Camera.main.ScreenPointToRay(Input.mousePosition);
-		bool missed = !UnityEngine.Physics.Raycast(ray, out hit, ((float)100));
+		bool missed = !UnityEngine.Physics.Raycast(ray, out hit, 100f);
 
 		if (missed)
 		{
@@ -1046,7 +1046,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			return ((UnityEngine.Collider)hit.collider).gameObject;
+			return hit.collider.gameObject;
 		}
 	}
 	/// <summary>
@@ -1067,13 +1067,13 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 		if (this.change_val == 0)
 		{
 
-			((UnityEngine.Behaviour)((puniCon)((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))))).enabled = false;
+			((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).enabled = false;
 
 			((puniCon)((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon)))).flg = false;
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).insObj);
+			UnityEngine.Object.Destroy(((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).insObj);
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).insObj2);
+			UnityEngine.Object.Destroy(((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).insObj2);
 
 			this.clickstop_miko.SetActive(true);
 
@@ -1084,13 +1084,13 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 		else
 		{
 
-			((UnityEngine.Behaviour)((puniCon_taro)((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))))).enabled = false;
+			((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).enabled = false;
 
 			((puniCon_taro)((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro)))).flg = false;
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).insObj);
+			UnityEngine.Object.Destroy(((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).insObj);
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).insObj2);
+			UnityEngine.Object.Destroy(((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).insObj2);
 
 			this.clickstop_taro.SetActive(true);
 
@@ -1113,7 +1113,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 		if (this.js.gameflag[3])
 		{
 
-			if (this.js.gameflag[5] && ((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "chara_miko2")
+			if (this.js.gameflag[5] && other.gameObject.name == "chara_miko2")
 			{
 
 				this.ef2 = ((TweenAlpha)((TweenAlpha)this.fadein.GetComponent(typeof(TweenAlpha))));
@@ -1124,14 +1124,14 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 
 				this.stageclear.SetActive(true);
 
 				this.BGMplay(6);
 
-				yield return new UnityEngine.WaitForSeconds(((float)1.4f));
+				yield return new UnityEngine.WaitForSeconds(1.4f);
 
 
 				// This is written only after the 0.6 s and 1.4 s waits, so a trigger that leaves
@@ -1144,7 +1144,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			}
 
 
-			if (this.js.gameflag[4] && ((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "chara_taro2")
+			if (this.js.gameflag[4] && other.gameObject.name == "chara_taro2")
 			{
 
 				this.ef2 = ((TweenAlpha)((TweenAlpha)this.fadein.GetComponent(typeof(TweenAlpha))));
@@ -1155,14 +1155,14 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 
 				this.stageclear.SetActive(true);
 
 				this.BGMplay(6);
 
-				yield return new UnityEngine.WaitForSeconds(((float)1.4f));
+				yield return new UnityEngine.WaitForSeconds(1.4f);
 
 
 				StageSaveFlag.stageED02 = 1;
@@ -1177,7 +1177,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 		else
 		{
 
-			if (this.js.gameflag[5] && ((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "chara_miko2")
+			if (this.js.gameflag[5] && other.gameObject.name == "chara_miko2")
 			{
 
 				this.ef2 = ((TweenAlpha)((TweenAlpha)this.fadein.GetComponent(typeof(TweenAlpha))));
@@ -1188,14 +1188,14 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 
 				this.stageclear.SetActive(true);
 
 				this.BGMplay(6);
 
-				yield return new UnityEngine.WaitForSeconds(((float)1.4f));
+				yield return new UnityEngine.WaitForSeconds(1.4f);
 
 
 				StageSaveFlag.stageED01 = 1;
@@ -1206,7 +1206,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 			}
 
 
-			if (this.js.gameflag[4] && ((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "chara_taro2")
+			if (this.js.gameflag[4] && other.gameObject.name == "chara_taro2")
 			{
 
 				this.ef2 = ((TweenAlpha)((TweenAlpha)this.fadein.GetComponent(typeof(TweenAlpha))));
@@ -1217,14 +1217,14 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 
 				this.stageclear.SetActive(true);
 
 				this.BGMplay(6);
 
-				yield return new UnityEngine.WaitForSeconds(((float)1.4f));
+				yield return new UnityEngine.WaitForSeconds(1.4f);
 
 
 				StageSaveFlag.stageED01 = 1;
@@ -1264,7 +1264,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			this.clickstop_miko.SetActive(false);
 
-			((UnityEngine.Behaviour)((puniCon)((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))))).enabled = true;
+			((puniCon)this.UIcamera2_miko.GetComponent(typeof(puniCon))).enabled = true;
 
 			this.itemselect_miko.SetActive(true);
 
@@ -1276,7 +1276,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			this.clickstop_taro.SetActive(false);
 
-			((UnityEngine.Behaviour)((puniCon_taro)((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))))).enabled = true;
+			((puniCon_taro)this.UIcamera2_taro.GetComponent(typeof(puniCon_taro))).enabled = true;
 
 			this.itemselect_taro.SetActive(true);
 
@@ -1405,9 +1405,9 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			((puniCon_taro)((puniCon_taro)this.UIcamera_taro.GetComponent(typeof(puniCon_taro)))).flg = false;
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)this.UIcamera_taro.GetComponent(typeof(puniCon_taro))).insObj);
+			UnityEngine.Object.Destroy(((puniCon_taro)this.UIcamera_taro.GetComponent(typeof(puniCon_taro))).insObj);
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)this.UIcamera_taro.GetComponent(typeof(puniCon_taro))).insObj2);
+			UnityEngine.Object.Destroy(((puniCon_taro)this.UIcamera_taro.GetComponent(typeof(puniCon_taro))).insObj2);
 
 			this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
@@ -1430,9 +1430,9 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 			((puniCon)((puniCon)this.UIcamera_miko.GetComponent(typeof(puniCon)))).flg = false;
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon)this.UIcamera_miko.GetComponent(typeof(puniCon))).insObj);
+			UnityEngine.Object.Destroy(((puniCon)this.UIcamera_miko.GetComponent(typeof(puniCon))).insObj);
 
-			UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon)this.UIcamera_miko.GetComponent(typeof(puniCon))).insObj2);
+			UnityEngine.Object.Destroy(((puniCon)this.UIcamera_miko.GetComponent(typeof(puniCon))).insObj2);
 
 			this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
@@ -1454,7 +1454,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 		this.anotheropen.SetActive(true);
 
-		yield return new UnityEngine.WaitForSeconds(((float)3));
+		yield return new UnityEngine.WaitForSeconds(3f);
 
 		this.anotheropen.SetActive(false);
 
@@ -1477,11 +1477,11 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@action01", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+				yield return new UnityEngine.WaitForSeconds(0.5f);
 
 				this.action_col[0].SetActive(true);
 
@@ -1489,15 +1489,15 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 				// waiting while asleep.
 				this.action_col[0].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[0].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1508,11 +1508,11 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@china", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+				yield return new UnityEngine.WaitForSeconds(0.5f);
 
 				this.BGMplay(9);
 
@@ -1520,15 +1520,15 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.action_col[1].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[1].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1539,29 +1539,29 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@cat", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.BGMplay(8);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.action_col[2].SetActive(true);
 
 				this.action_col[2].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[2].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1572,29 +1572,29 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@gun", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.BGMplay(10);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[3].SetActive(true);
 
 				this.action_col[3].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[3].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1605,29 +1605,29 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@god", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.2f));
+				yield return new UnityEngine.WaitForSeconds(0.2f);
 
 				this.BGMplay(11);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.2f));
+				yield return new UnityEngine.WaitForSeconds(0.2f);
 
 				this.action_col[4].SetActive(true);
 
 				this.action_col[4].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[4].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1638,25 +1638,25 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@action01", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+				yield return new UnityEngine.WaitForSeconds(0.5f);
 
 				this.action_col[5].SetActive(true);
 
 				this.action_col[5].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[5].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.chara_miko.animation.CrossFade("chara_miko@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1670,26 +1670,26 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				// Taromaru's slot-6 action plays a chara_miko clip name on the taromaru model.
 				this.chara_taromaru.animation.CrossFade("chara_miko@think", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+				yield return new UnityEngine.WaitForSeconds(0.5f);
 
 				this.action_col[6].SetActive(true);
 
 				this.action_col[6].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[6].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1700,11 +1700,11 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taro@docter", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.5f));
+				yield return new UnityEngine.WaitForSeconds(0.5f);
 
 				this.BGMplay(1);
 
@@ -1712,15 +1712,15 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.action_col[7].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[7].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1731,11 +1731,11 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taro@money", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.4f));
+				yield return new UnityEngine.WaitForSeconds(0.4f);
 
 				this.BGMplay(12);
 
@@ -1743,15 +1743,15 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.action_col[8].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[8].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1762,29 +1762,29 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taro@waiter", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.BGMplay(13);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.action_col[9].SetActive(true);
 
 				this.action_col[9].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[9].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1795,27 +1795,27 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taro@guard", 0.3f);
 
 				this.BGMplay(14);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.4f));
+				yield return new UnityEngine.WaitForSeconds(0.4f);
 
 				this.action_col[10].SetActive(true);
 
 				this.action_col[10].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[10].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1826,11 +1826,11 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.CHARASTOP();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taro@jump", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.4f));
+				yield return new UnityEngine.WaitForSeconds(0.4f);
 
 				this.BGMplay(15);
 
@@ -1838,15 +1838,15 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 
 				this.action_col[11].rigidbody.WakeUp();
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.1f));
+				yield return new UnityEngine.WaitForSeconds(0.1f);
 
 				this.action_col[11].SetActive(false);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.6f));
+				yield return new UnityEngine.WaitForSeconds(0.6f);
 
 				this.chara_taromaru.animation.CrossFade("chara_taromaru@idel", 0.3f);
 
-				yield return new UnityEngine.WaitForSeconds(((float)0.3f));
+				yield return new UnityEngine.WaitForSeconds(0.3f);
 
 				this.SpeakFalse();
 
@@ -1861,7 +1861,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 	public virtual void BGMplay(int BGMno)
 	{
 
-		this.audioSource.clip = this.BGM[((int)BGMno)];
+		this.audioSource.clip = this.BGM[BGMno];
 
 		this.audioSource.Play();
 
@@ -1872,7 +1872,7 @@ public class Click_Stage12 : UnityEngine.MonoBehaviour
 	public virtual void BGM2play(int BGMno)
 	{
 
-		this.audioSource2.clip = this.BGM2[((int)BGMno)];
+		this.audioSource2.clip = this.BGM2[BGMno];
 
 		this.audioSource2.Play();
 

@@ -116,19 +116,19 @@ public class Click_StageEX : MonoBehaviour
 			{
 				return;
 			}
-			if (((GameObject)sc).name == "Sel_col")
+			if (sc.name == "Sel_col")
 			{
 				UIcamera2.SetActive(false);
 			}
 			// チェックポイントミコ１
-			if (((GameObject)sc).name == "chara_miko2-")
+			if (sc.name == "chara_miko2-")
 			{
 				CHARASTOP();
 				BGMplay(0);
 				speak.SetActive(true);
 				speaktext.text = "\n\u3000ミコちゃんが眠っている\n\u3000…まるで死んでいるかのように";
 			}
-			if (((GameObject)sc).name == "chara_neo-")
+			if (sc.name == "chara_neo-")
 			{
 				CHARASTOP();
 				BGMplay(0);
@@ -137,7 +137,7 @@ public class Click_StageEX : MonoBehaviour
 			}
 			// Returns after starting the conversation, so none of the later name checks run for
 			// this click.
-			if (((GameObject)sc).name == "chara_miko2")
+			if (sc.name == "chara_miko2")
 			{
 				BGMplay(0);
 				chara_val = 0;
@@ -152,7 +152,7 @@ public class Click_StageEX : MonoBehaviour
 				return;
 			}
 			// チェックポイントロナル
-			if (((GameObject)sc).name == "chara_runaru")
+			if (sc.name == "chara_runaru")
 			{
 				BGMplay(0);
 				// chara_val tells SpeakFalse which character's idle animation to restore. The
@@ -182,7 +182,7 @@ public class Click_StageEX : MonoBehaviour
 				}
 			}
 			// チェックポイント会長
-			if (((GameObject)sc).name == "chara_kaicyo")
+			if (sc.name == "chara_kaicyo")
 			{
 				BGMplay(0);
 				chara_val = 3;
@@ -208,7 +208,7 @@ public class Click_StageEX : MonoBehaviour
 				}
 			}
 			// チェックポイント誉
-			if (((GameObject)sc).name == "chara_homare")
+			if (sc.name == "chara_homare")
 			{
 				BGMplay(0);
 				chara_val = 4;
@@ -236,7 +236,7 @@ public class Click_StageEX : MonoBehaviour
 				}
 			}
 			// チェックポイント部長
-			if (((GameObject)sc).name == "chara_bucyo")
+			if (sc.name == "chara_bucyo")
 			{
 				BGMplay(0);
 				chara_val = 5;
@@ -264,7 +264,7 @@ public class Click_StageEX : MonoBehaviour
 				}
 			}
 			// チェックポイントネオ
-			if (((GameObject)sc).name == "chara_neo")
+			if (sc.name == "chara_neo")
 			{
 				BGMplay(0);
 				chara_val = 7;
@@ -278,7 +278,7 @@ public class Click_StageEX : MonoBehaviour
 				sc.animation.CrossFade("chara_neo@down2", 0.3f);
 			}
 			// チェックポイントミワ
-			if (((GameObject)sc).name == "chara_miwa")
+			if (sc.name == "chara_miwa")
 			{
 				BGMplay(0);
 				chara_val = 8;
@@ -306,7 +306,7 @@ public class Click_StageEX : MonoBehaviour
 				}
 			}
 			// チェックポイントミナミ
-			if (((GameObject)sc).name == "chara_minami")
+			if (sc.name == "chara_minami")
 			{
 				BGMplay(0);
 				chara_val = 9;
@@ -369,8 +369,8 @@ public class Click_StageEX : MonoBehaviour
 	{
 		((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).enabled = false;
 		((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).flg = false;
-		UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).insObj);
-		UnityEngine.Object.Destroy((UnityEngine.Object)((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).insObj2);
+		UnityEngine.Object.Destroy(((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).insObj);
+		UnityEngine.Object.Destroy(((puniCon_taro)UIcamera2.GetComponent(typeof(puniCon_taro))).insObj2);
 		clickstop.SetActive(true);
 		itemselect.SetActive(false);
 		giveup_icon.SetActive(false);
@@ -505,7 +505,7 @@ public class Click_StageEX : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((GameObject)((Component)other).gameObject).name == "chara_taro2")
+		if (other.gameObject.name == "chara_taro2")
 		{
 			ef2 = (TweenAlpha)fadein.GetComponent(typeof(TweenAlpha));
 			ef2.Play(true);

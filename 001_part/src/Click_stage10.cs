@@ -537,7 +537,7 @@ public class Click_Stage10 : MonoBehaviour
 	{
 		BGMplay(5);
 		anotheropen.SetActive(true);
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3f);
 		anotheropen.SetActive(false);
 	}
 

@@ -30,13 +30,13 @@ public class Enemy1 : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        ((Component)this).transform.position = ((Component)this).transform.position + new Vector3(this.e_speed1, 0, 0);
+        this.transform.position = this.transform.position + new Vector3(this.e_speed1, 0, 0);
     }
     public virtual void OnTriggerStay(Collider other)
     {
         // Uses Stay rather than Enter so an enemy already inside the attack collider when the
         // attack starts still counts.
-        if (!this.scored && ((Object)((Component)other).gameObject).name == "attack_col")
+        if (!this.scored && other.gameObject.name == "attack_col")
         {
             this.scored = true;
             // Points are 100 + 10 × GameP, capped at GameP 16 and above: GameP 3 gives 130, GameP
@@ -111,14 +111,14 @@ public class Enemy1 : MonoBehaviour
             }
             // Removal follows scoring, so each enemy awards its points once per hit before it is
             // gone.
-            Component.Destroy(((GameObject)((Component)this).gameObject));
+            Component.Destroy(this.gameObject);
         }
     }
     public virtual void OnTriggerEnter(Collider other)
     {
         // Matched by object name, so renaming the character's collider object stops the run from
         // ending.
-        if (((Object)((Component)other).gameObject).name == "chara_col")
+        if (other.gameObject.name == "chara_col")
         {
             // Damage is set before END starts so END can read it.
             Gacya_game.Damage = 1;

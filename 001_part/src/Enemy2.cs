@@ -28,14 +28,14 @@ public class Enemy2 : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        ((Component)this).transform.position = ((Component)this).transform.position + new Vector3(this.e_speed1, 0, 0);
+        this.transform.position = this.transform.position + new Vector3(this.e_speed1, 0, 0);
     }
     public virtual void OnTriggerStay(Collider other)
     {
         // With neither G_53 nor G_54 at 1 or more, attacks pass through: no score, no removal, and
         // the enemy keeps moving toward the character.
         if (!this.scored && (GacyaFlag.G_53 >= 1 || GacyaFlag.G_54 >= 1))
-            if (((Object)((Component)other).gameObject).name == "attack_col")
+            if (other.gameObject.name == "attack_col")
             {
                 // Scoring steps by GameP from 300 at level 0 up to 810 at 16 or above; for example
                 // GameP 1 gives 330 and GameP 4 gives 450.
@@ -110,12 +110,12 @@ public class Enemy2 : MonoBehaviour
                 // Removed only inside the unlock and name checks, so a locked Enemy2 survives
                 // every hit.
                 this.scored = true;
-                Component.Destroy(((GameObject)((Component)this).gameObject));
+                Component.Destroy(this.gameObject);
             }
     }
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((Object)((Component)other).gameObject).name == "chara_col")
+        if (other.gameObject.name == "chara_col")
         {
             // Any contact with the character ends the run, whether or not this enemy could be hit.
             Gacya_game.Damage = 1;

@@ -237,7 +237,7 @@ public class GacyaFlag : MonoBehaviour
     public virtual void Start()
     {
         // Kept across scene loads so the idle timer in Update keeps running on every screen.
-        Object.DontDestroyOnLoad(((Object)((Component)this).gameObject));
+        Object.DontDestroyOnLoad(this.gameObject);
         // PlayerPrefs.GetInt returns 0 for a missing key, so a first launch starts with no money,
         // no unlocks and level 0 for all upgrades.
         GacyaFlag.money = PlayerPrefs.GetInt("「金」");

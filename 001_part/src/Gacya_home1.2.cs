@@ -17,12 +17,12 @@ public partial class Gacya_home1 : MonoBehaviour
       }
       // soundONOFF uses 0 for on and 1 for off; any other value leaves both the box and the source
       // as they are.
-      if ((((float)StageSaveFlag.soundONOFF)) == 0) {
+      if (StageSaveFlag.soundONOFF == 0) {
          this.BGMBOX.SetActive(true);
          this.audioSource2.mute = false;
          this.audioSource2.Play();
       }
-      if ((((float)StageSaveFlag.soundONOFF)) == 1) {
+      if (StageSaveFlag.soundONOFF == 1) {
          this.audioSource2.mute = true;
          this.audioSource2.Stop();
          this.BGMBOX.SetActive(false);

@@ -12,6 +12,6 @@ public partial class Gacya_home1 : MonoBehaviour
       Ray ray;
       RaycastHit hit;
       ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-      return !Physics.Raycast(ray, out hit, (((float)100))) ? null : hit.collider.gameObject;
+      return !Physics.Raycast(ray, out hit, 100f) ? null : hit.collider.gameObject;
    }
 }

@@ -16,7 +16,7 @@ public partial class Gacya_home1 : MonoBehaviour
       this.ef2 = this.fadein.GetComponent(typeof(TweenAlpha)) as TweenAlpha;
       this.ef2.Play(true);
       yield return new WaitForSeconds(0.5f);
-      this.mainchara.transform.position = new Vector3(20.15f, (float)0, -0.76f);
+      this.mainchara.transform.position = new Vector3(20.15f, 0f, -0.76f);
       this.ef2.Play(false);
       yield return new WaitForSeconds(0.5f);
       this.SpeakFalse();

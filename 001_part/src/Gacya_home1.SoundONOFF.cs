@@ -9,7 +9,7 @@ public partial class Gacya_home1 : MonoBehaviour
    /// </summary>
    public virtual void SoundONOFF()
    {
-      if ((((float)StageSaveFlag.soundONOFF)) == 0) {
+      if (StageSaveFlag.soundONOFF == 0) {
          StageSaveFlag.soundONOFF = 1;
          this.BGMONOFF.mute = true;
          this.BGMONOFF.Stop();

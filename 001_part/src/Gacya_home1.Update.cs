@@ -10,10 +10,10 @@ public partial class Gacya_home1 : MonoBehaviour
    /// </summary>
    public virtual void Update()
    {
-      if ((((float)StageSaveFlag.soundONOFF)) == 0) {
+      if (StageSaveFlag.soundONOFF == 0) {
          this.BGMicon_onoff.spriteName = "icon_sound";
       }
-      if ((((float)StageSaveFlag.soundONOFF)) == 1) {
+      if (StageSaveFlag.soundONOFF == 1) {
          this.BGMicon_onoff.spriteName = "icon_sound-";
       }
       this.Moneytext.text = GacyaFlag.money.ToString();
@@ -41,7 +41,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.speaktext.text = "どう？ガチャまわせてる？\nせっかくだからコンプ目指してみたいよね\nタダだから言えることだけど\n…なんちゃって";
             // InsPoint01 holds only the latest effect instance; an earlier one is not tracked
             // here.
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(-0.8f, 0.9f, 1.4f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(-0.8f, 0.9f, 1.4f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             this.sc.animation.CrossFade("chara_taromaru@speak", 0.3f);
             // Points are saved right away, so a tap counts even if the app quits without Shutdown.
@@ -57,7 +57,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.speak.SetActive(true);
             this.nametext.text = "ルナール先輩";
             this.speaktext.text = "今回の異変はガチャなんだ…\nようは運次第ってことだね\nいつもより楽なのか大変なのか\nまあ気長にいこうか";
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(1.0f, 0.9f, -0.04f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(1.0f, 0.9f, -0.04f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             this.sc.animation.CrossFade("chara_runaru@sit2", 0.3f);
             GacyaFlag.money++;
@@ -70,7 +70,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.speak.SetActive(true);
             this.nametext.text = "サギヤマ部長";
             this.speaktext.text = "ガチャが３種類あるみたいやけど\n一部中身が被ってるみたいやなぁ\nそれでもやっぱ高いガチャの方が\n珍しいもんがでるんやろうけど";
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(2.2f, 0.9f, -0.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(2.2f, 0.9f, -0.5f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             this.sc.animation.CrossFade("chara_bucyo@speak", 0.3f);
             GacyaFlag.money++;
@@ -86,7 +86,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.sc.animation.CrossFade("chara_miwa@speak", 0.3f);
             // In this branch the animation starts before the effect spawns; the order has no
             // dependency.
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(20.42f, 0.9f, 0.55f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(20.42f, 0.9f, 0.55f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -99,7 +99,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ミナミちゃん";
             this.speaktext.text = "ええ～今回はガチャ…運次第なんすか\nそれじゃあお役に立てそうにないっす\nあたし運だけは本当に無いんすよねぇ\n残念無念っすー！";
             this.sc.animation.CrossFade("chara_minami@speak", 0.3f);
-            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(21.5f, 0.9f, -1.2f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(21.5f, 0.9f, -1.2f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint03.SetActive(true);
             // Characters shown with the EfePoint03 effect award 3 points; those with EfePoint05
             // award 5; the rest award 1.
@@ -116,7 +116,7 @@ public partial class Gacya_home1 : MonoBehaviour
             // This branch borrows another character's clip name on its own animation component;
             // the clip must exist there.
             this.sc.animation.CrossFade("chara_taromaru@smile", 0.3f);
-            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(18.3f, 0.9f, 0.7f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(18.3f, 0.9f, 0.7f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint05.SetActive(true);
             GacyaFlag.money += 5;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -139,7 +139,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ホマレ副会長";
             this.speaktext.text = "とにかくガチャを回すしかあるまい\n一定のメンツが揃えば解放される\nストーリーもあるのだろう？\n目指せエンディング…というやつだな";
             this.sc.animation.CrossFade("chara_homare@speak", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(42.2f, 0.9f, 0.1f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(42.2f, 0.9f, 0.1f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -152,7 +152,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "カガミシマ会長";
             this.speaktext.text = "図鑑みてますか？\n今何を持っているのかは勿論\n引き当てたキャラにどんな\n効果があるのか確認できますよ";
             this.sc.animation.CrossFade("chara_runaru@sit2", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(41.0f, 0.9f, 0.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(41.0f, 0.9f, 0.5f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -165,7 +165,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ナガラ先生";
             this.speaktext.text = "うーむむ\n最近の生徒は立派だな！！\n先生なにもしなくてもいいから助かるぞ！";
             this.sc.animation.CrossFade("chara_miko@speak", 0.3f);
-            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(38.0f, 0.9f, 1.6f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(38.0f, 0.9f, 1.6f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint05.SetActive(true);
             GacyaFlag.money += 5;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -178,7 +178,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "カスミ嬢";
             this.speaktext.text = "あらあら…うふふ\nあなたミコさんね？噂は聞いてますよ\n私？私は…まあまたいずれ会えますよ\n次回作とかで…なぁんてね";
             this.sc.animation.CrossFade("chara_taromaru@sit5", 0.3f);
-            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(40.0f, 0.9f, 1.2f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint05 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint05, new Vector3(40.0f, 0.9f, 1.2f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint05.SetActive(true);
             GacyaFlag.money += 5;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -191,7 +191,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "シオ";
             this.speaktext.text = "おっミコじゃないか！\nお前もなんか大変そうだなー\n今回は私たちの出る幕はなさそうだなァ\nでも応援はしてるぜ！";
             this.sc.animation.CrossFade("chara_miko@sit2", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(60.5f, 0.9f, -1.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(60.5f, 0.9f, -1.5f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -204,7 +204,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "タクト";
             this.speaktext.text = "あー…うちの一年生か？\n別にサボリとかじゃねぇよ\nいいからお前は早く学校に帰りな";
             this.sc.animation.CrossFade("chara_takuto@speak", 0.3f);
-            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(58.4f, 0.9f, 0.05f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(58.4f, 0.9f, 0.05f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint03.SetActive(true);
             GacyaFlag.money += 3;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -257,7 +257,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "タロウマル";
             this.speaktext.text = "ミコちゃんは夏服の方が\n似合うよね…健康的というか\nレトロゲーム部には勿体ないくらいだよ\nあ！でもよそへは行かないでほしいな";
             this.sc.animation.CrossFade("chara_taromaru@sit2", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(1.0f, 0.9f, -0.04f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(1.0f, 0.9f, -0.04f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -270,7 +270,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ルナール先輩";
             this.speaktext.text = "私はいつもの謎解きの方が好きかな\nまあ今回は番外編みたいだし…\n次の異変までのつなぎかな？\nあ…別に異変を望んでるわけじゃないよ";
             this.sc.animation.CrossFade("chara_runaru@speak", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(-0.75f, 0.9f, 0.3f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(-0.75f, 0.9f, 0.3f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -283,7 +283,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "サギヤマ部長";
             this.speaktext.text = "俺はソシャゲあんまやらんからなー\nガチャやろ？ソシャゲの攻略って…\nガチャがゲーム攻略のカギなんやろ？\nじゃあ回すしかないわな";
             this.sc.animation.CrossFade("chara_bucyo@speak", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(2.2f, 0.9f, -0.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(2.2f, 0.9f, -0.5f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -296,7 +296,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ミワさん";
             this.speaktext.text = "くひひひ…今回のこの異変…\nいっそのことガチャシミュレーターや\n運勢占いみたいなものとして\n利用してもいいかもですねェ…";
             this.sc.animation.CrossFade("chara_taromaru@sit5", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(20.83f, 0.9f, 0.6f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(20.83f, 0.9f, 0.6f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -309,7 +309,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ミナミちゃん";
             this.speaktext.text = "今回のこのゲームは番外編でシリーズで\n言うなら２.５と言ったところっす\n急にアンタ何言ってるんだって？\nうーん…なんなんすかね？";
             this.sc.animation.CrossFade("chara_minami@speak", 0.3f);
-            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(20.0f, 0.9f, 1.6f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(20.0f, 0.9f, 1.6f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint03.SetActive(true);
             GacyaFlag.money += 3;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -322,7 +322,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "ホマレ副会長";
             this.speaktext.text = "電子ゲームはあまり詳しくないのだ\nソーシャルゲームもしかり…\n私はガラパゴス携帯だしな…え？\nスマートフォンじゃなくてもできる？";
             this.sc.animation.CrossFade("chara_homare@speak", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(39.3f, 0.9f, 2.2f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(39.3f, 0.9f, 2.2f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -335,7 +335,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "カガミシマ会長";
             this.speaktext.text = "いきなり高額のガチャで当たりを狙うか\n地道に低額ガチャで恩恵を多く揃えるか\nこれも戦術かもしれないですね…\nまあ運ですが…勝負もそんなものです";
             this.sc.animation.CrossFade("chara_kaicyo@speak", 0.3f);
-            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(41.7f, 0.9f, 0.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint01 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint01, new Vector3(41.7f, 0.9f, 0.5f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint01.SetActive(true);
             GacyaFlag.money++;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);
@@ -348,7 +348,7 @@ public partial class Gacya_home1 : MonoBehaviour
             this.nametext.text = "タクト";
             this.speaktext.text = "オレが誰かって？\nまー今は別に気にしなくていいんだよ\nこういうヤツもいるんだな…くらいでよ";
             this.sc.animation.CrossFade("chara_takuto@speak", 0.3f);
-            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(60.9f, 0.9f, 2.3f), Quaternion.Euler((float)0, (float)0, (float)0));
+            this.InsPoint03 = (GameObject) UnityEngine.Object.Instantiate(this.EfePoint03, new Vector3(60.9f, 0.9f, 2.3f), Quaternion.Euler(0f, 0f, 0f));
             this.InsPoint03.SetActive(true);
             GacyaFlag.money += 3;
             PlayerPrefs.SetInt("「金」", GacyaFlag.money);

@@ -13,7 +13,7 @@ public class WoodBox_move : MonoBehaviour
 		BGM = new AudioClip[6];
 		// move is an absolute world position, not an offset; the zero default would send obj to
 		// the origin.
-		move = new Vector3( (float) 0, (float) 0, (float) 0 );
+		move = new Vector3( 0f, 0f, 0f );
 	}
 	
 	public virtual void BGMplay( int BGMno )

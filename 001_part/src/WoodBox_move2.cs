@@ -12,7 +12,7 @@ public class WoodBox_move2 : MonoBehaviour
 	public WoodBox_move2()
 	{
 		BGM = new AudioClip[6];
-		move = new Vector3( (float) 0, (float) 0, (float) 0 );
+		move = new Vector3( 0f, 0f, 0f );
 	}
 	
 	public virtual void BGMplay( int BGMno )

@@ -47,8 +47,8 @@ public class puniCon : MonoBehaviour
 					stY = Input.mousePosition.y;
 					// Both markers are spawned at the press point using this object's camera; a
 					// new press without a release leaves the earlier ones undestroyed.
-					insObj = (GameObject) Instantiate(aha, camera.ScreenToWorldPoint(new Vector3(stX, stY, (float) 0)), Quaternion.identity);
-					insObj2 = (GameObject) Instantiate(puniCon2, camera.ScreenToWorldPoint(new Vector3(stX, stY, (float) 0)), Quaternion.identity);
+					insObj = (GameObject) Instantiate(aha, camera.ScreenToWorldPoint(new Vector3(stX, stY, 0f)), Quaternion.identity);
+					insObj2 = (GameObject) Instantiate(puniCon2, camera.ScreenToWorldPoint(new Vector3(stX, stY, 0f)), Quaternion.identity);
 				}
 				if (touch.phase == TouchPhase.Ended) {
 					mainChar.animation.CrossFade("chara_miko@idel");
@@ -62,8 +62,8 @@ public class puniCon : MonoBehaviour
 					flg = true;
 					stX = Input.mousePosition.x;
 					stY = Input.mousePosition.y;
-					insObj = (GameObject) Instantiate(aha, camera.ScreenToWorldPoint(new Vector3(stX, stY, (float) 0)), Quaternion.identity);
-					insObj2 = (GameObject) Instantiate(puniCon2, camera.ScreenToWorldPoint(new Vector3(stX, stY, (float) 0)), Quaternion.identity);
+					insObj = (GameObject) Instantiate(aha, camera.ScreenToWorldPoint(new Vector3(stX, stY, 0f)), Quaternion.identity);
+					insObj2 = (GameObject) Instantiate(puniCon2, camera.ScreenToWorldPoint(new Vector3(stX, stY, 0f)), Quaternion.identity);
 				}
 				if (Input.GetMouseButtonUp(0)) {
 					mainChar.animation.CrossFade("chara_miko@idel");
@@ -82,14 +82,14 @@ public class puniCon : MonoBehaviour
 				if (moveZ > 0.04f) moveZ = 0.04f;
 				if (moveX < - 0.04f) moveX = - 0.04f;
 				if (moveZ < - 0.04f) moveZ = - 0.04f;
-				mainChar.transform.LookAt(mainChar.transform.position + new Vector3(moveX,(float) 0,moveZ));
+				mainChar.transform.LookAt(mainChar.transform.position + new Vector3(moveX,0f,moveZ));
 				mainChar.animation.CrossFade("chara_miko@walk");
-				((Transform) mainChar.GetComponent(typeof(Transform))).position = ((Transform) mainChar.GetComponent(typeof(Transform))).position + new Vector3(moveX,(float) 0,moveZ);
+				((Transform) mainChar.GetComponent(typeof(Transform))).position = ((Transform) mainChar.GetComponent(typeof(Transform))).position + new Vector3(moveX,0f,moveZ);
 				aa = (Transform) insObj2.GetComponent(typeof(Transform));
 				// Screen y is used as world z for the character, but the knob offset goes in
 				// camera-plane x/y and is at most 0.04 per axis, far inside the clamp of 1.
-				bb = new Vector3(moveX, moveZ, (float) 0);
-				centerPt = camera.ScreenToWorldPoint(new Vector3(stX, stY, (float) 0));
+				bb = new Vector3(moveX, moveZ, 0f);
+				centerPt = camera.ScreenToWorldPoint(new Vector3(stX, stY, 0f));
 				aa.position = centerPt + Vector3.ClampMagnitude(bb, 1.0f);
 			}
 		}
