@@ -16,9 +16,7 @@ public class Enemy1 : MonoBehaviour
     private bool scored;
     public Enemy1()
     {
-        float initialSpeed;
-        initialSpeed = default(float);
-        this.e_speed1 = initialSpeed;
+        this.e_speed1 = 0f;
         this.BGM = new AudioClip[3];
     }
     public virtual void Start()

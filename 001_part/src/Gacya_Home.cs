@@ -18,9 +18,7 @@ public class Gacya_Home : MonoBehaviour
     {
         this.BGM = new AudioClip[3];
         this.BGM2 = new AudioClip[3];
-        int initialArea;
-        initialArea = default(int);
-        this.stagearea = initialArea;
+        this.stagearea = 0;
     }
     public virtual void Start()
     {

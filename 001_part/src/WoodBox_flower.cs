@@ -15,12 +15,8 @@ public class WoodBox_flower : MonoBehaviour
 	public WoodBox_flower()
 	{
 		BGM = new AudioClip[6];
-		int defaultFlagnum;
-		defaultFlagnum = default( int );
-		flagnum = defaultFlagnum;
-		int defaultFlagnum0;
-		defaultFlagnum0 = default( int );
-		flagnum0 = defaultFlagnum0;
+		flagnum = 0;
+		flagnum0 = 0;
 	}
 	
 	public virtual void Start()

@@ -23,10 +23,8 @@ public class puniCon : MonoBehaviour
 	
 	public virtual void CheckTouch()
 	{
-		float moveX;
-		moveX = default( float );
-		float moveZ;
-		moveZ = default( float );
+		float moveX = 0f;
+		float moveZ = 0f;
 		// Multi-touch cancels the drag: the character goes idle and both drag markers are
 		// destroyed.
 		if (Input.touchCount > 1) {
