@@ -373,10 +373,10 @@ public class Click_Stage05 : MonoBehaviour
 	/// </summary>
 	public virtual GameObject CLICK()
 	{
-		Ray hit = default(Ray);
-		RaycastHit whit = default(RaycastHit);
-		hit = Camera.main.ScreenPointToRay(Input.mousePosition);
-		return (!Physics.Raycast(hit, out whit, 100)) ? null : whit.collider.gameObject;
+		Ray ray = default(Ray);
+		RaycastHit hit = default(RaycastHit);
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		return (!Physics.Raycast(ray, out hit, 100)) ? null : hit.collider.gameObject;
 	}
 
 	/// <summary>
