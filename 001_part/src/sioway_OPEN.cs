@@ -1,5 +1,5 @@
 /// <summary>
-/// Sioway_open cs.
+/// Shio's way: sets flag 1 while chara_miko2 stands in the zone holding item 4.
 /// </summary>
 [System.Serializable]
 public class sioway_OPEN : UnityEngine.MonoBehaviour {
