@@ -44,16 +44,14 @@ public class InBoxEnd1 : MonoBehaviour {
 	public GameObject giveup_icon;
 	public GameObject fadein;
 	public TweenAlpha ef2;
-	private bool started;
 
 	/// <summary>
-	/// Unity calls this for each physics step while a collider stays inside. Only the first call
-	/// resets val2 and starts speaknext2, which shows step 1.
+	/// Unity calls this for each physics step while a collider stays inside. Only while val2 is
+	/// still 0 does it reset val2 and start speaknext2, which shows step 1.
 	/// </summary>
 	public virtual void OnTriggerStay ()
 	{
-		if (started) return;
-		started = true;
+		if (val2 != 0) return;
 		CHARASTOP ();
 		mainchara.transform.position = new Vector3 (43.7f,0,-1.6f);
 		speak.SetActive (true);
