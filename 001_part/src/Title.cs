@@ -43,8 +43,7 @@ public class Title : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Clears the in-memory flags only. PlayerPrefs are not written here, so the old values come
-	/// back when StageSaveFlag next loads them.
+	/// Clears the progress flags and writes them to PlayerPrefs, so the reset holds at the next launch.
 	/// </summary>
 	public virtual void FARSTSelect_OK ()
 	{
@@ -83,6 +82,39 @@ public class Title : MonoBehaviour {
 		StageSaveFlag.stage03if=0;
 		StageSaveFlag.stageEDif=0;
 		
+		// The statics were zeroed above, so every key here is overwritten with 0.
+		PlayerPrefs.SetInt("「ステージ１フラグ」", StageSaveFlag.stage01);
+		PlayerPrefs.SetInt("「ステージ２フラグ」", StageSaveFlag.stage02);
+		PlayerPrefs.SetInt("「ステージ３フラグ」", StageSaveFlag.stage03);
+		PlayerPrefs.SetInt("「ステージ４フラグ」", StageSaveFlag.stage04);
+		PlayerPrefs.SetInt("「ステージ５フラグ」", StageSaveFlag.stage05);
+		PlayerPrefs.SetInt("「ステージ６フラグ」", StageSaveFlag.stage06);
+		PlayerPrefs.SetInt("「ステージ６太郎丸フラグ」", StageSaveFlag.stage06taro);
+		PlayerPrefs.SetInt("「ステージ７フラグ」", StageSaveFlag.stage07);
+		PlayerPrefs.SetInt("「ステージ７太郎丸フラグ」", StageSaveFlag.stage07taro);
+		PlayerPrefs.SetInt("「ステージ８フラグ」", StageSaveFlag.stage08);
+		PlayerPrefs.SetInt("「ステージ８太郎丸フラグ」", StageSaveFlag.stage08taro);
+		PlayerPrefs.SetInt("「バッドエンドＡ」", StageSaveFlag.stageBAD01);
+		PlayerPrefs.SetInt("「バッドエンドＢ」", StageSaveFlag.stageBAD02);
+		PlayerPrefs.SetInt("「ステージ９フラグ」", StageSaveFlag.stage09);
+		PlayerPrefs.SetInt("「ステージ９太郎丸フラグ」", StageSaveFlag.stage09taro);
+		PlayerPrefs.SetInt("「ステージ１０フラグ」", StageSaveFlag.stage10);
+		PlayerPrefs.SetInt("「ステージ１１フラグ」", StageSaveFlag.stage11);
+		PlayerPrefs.SetInt("「ステージ１２フラグ」", StageSaveFlag.stage12);
+		PlayerPrefs.SetInt("「エンディングＡ」", StageSaveFlag.stageED01);
+		PlayerPrefs.SetInt("「エンディングＢ」", StageSaveFlag.stageED02);
+		PlayerPrefs.SetInt("「バッドエンドＣ」", StageSaveFlag.stageBAD03);
+		PlayerPrefs.SetInt("「ステージ０詩央フラグ」", StageSaveFlag.stage00sio);
+		PlayerPrefs.SetInt("「ステージ１詩央フラグ」", StageSaveFlag.stage01sio);
+		PlayerPrefs.SetInt("「ステージ２詩央フラグ」", StageSaveFlag.stage02sio);
+		PlayerPrefs.SetInt("「ステージ３詩央フラグ」", StageSaveFlag.stage03sio);
+		PlayerPrefs.SetInt("「ステージ１０詩央フラグ」", StageSaveFlag.stage10sio);
+		PlayerPrefs.SetInt("「ステージ１１詩央フラグ」", StageSaveFlag.stage11sio);
+		PlayerPrefs.SetInt("「ステージ１２詩央フラグ」", StageSaveFlag.stage12sio);
+		PlayerPrefs.SetInt("「エンディングＣ」", StageSaveFlag.stageED03);
+		PlayerPrefs.SetInt("「ステージ２IFフラグ」", StageSaveFlag.stage02if);
+		PlayerPrefs.SetInt("「ステージ３IFフラグ」", StageSaveFlag.stage03if);
+		PlayerPrefs.SetInt("「エンディングIF」", StageSaveFlag.stageEDif);
 		
 		Application.LoadLevel("OP");
 	}
